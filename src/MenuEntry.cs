@@ -35,9 +35,10 @@ namespace ZuneTools
         private bool oldbool;
         private bool newbool;
 
-        System.Random rnd1 = new System.Random();
-        System.Random rnd2 = new System.Random();
-        System.Random rnd3 = new System.Random();
+        // One generator for all three colours, so they never share a seed.
+        static System.Random rnd1 = new System.Random();
+        System.Random rnd2 = rnd1;
+        System.Random rnd3 = rnd1;
 
         Color randomcolor1;
         Color randomcolor2;
@@ -48,7 +49,7 @@ namespace ZuneTools
 
         float selectionFade;
 
-        bool isinitialized = true;
+        bool isinitialized = false;
         bool initgo = false;
         #endregion
 
@@ -206,17 +207,15 @@ namespace ZuneTools
 
             #region Randomize Color codes
             // Re-rolls the three random colours when a cycle has ended (isinitialized false).
-            // Because isinitialized starts true, the first roll only comes after the timer has
-            // counted past 100, so until then the random colours are the default Color values.
+            // isinitialized starts false, so the first roll comes on the first update.
             if (!isinitialized && initgo)
             {
 
-                // Next(10) returns 0 to 9, so each switch below always assigns a colour. Three
-                // Random instances created back to back may share a time-based seed and then
-                // return the same sequence, which would give all three slots the same colour.
+                // Next(10) returns 0 to 9, so each switch below always assigns a colour. The bar
+                // colour is drawn from the other nine, so the selected text never vanishes on it.
                 rndizer1 = rnd1.Next(10);
                 rndizer2 = rnd2.Next(10);
-                rndizer3 = rnd3.Next(10);
+                rndizer3 = (rndizer1 + 1 + rnd3.Next(9)) % 10;
 
                 switch (rndizer1)
                 {

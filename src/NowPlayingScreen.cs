@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.IO.IsolatedStorage;
 using System.Diagnostics;
-using ZuneTools.Menu;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
@@ -15,7 +14,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Media;
-using ZuneTools.ScreenManager;
 
 
 

@@ -757,6 +757,27 @@ namespace ZuneTools {
             // Read the keyboard and gamepad.
             input.Update();
 
+            // This one-time setup runs on the first Update, after LoadContent has already loaded
+            // the settings and the picture list, and before any screen updates, so a screen added
+            // in this frame gets its content loaded and sees the user name.
+            if (!isInitialized)
+            {
+                if (Debugger.IsAttached) isindebugmode = true;
+                GC.Collect();
+                if (Settings.userName == null)
+                {
+                    myUserName = "Bob Dole";
+                }
+                else
+                {
+                    myUserName = Settings.userName;
+                }
+                // This assumes the saved index is within the picture list. An index of -1, which
+                // means "no background", or an empty library would throw here.
+                userbackground = pictures[this.currentlySelectedBackgroundIndex].GetTexture(this.Game.Services);
+                isInitialized = true;          
+            }
+
             // Make a copy of the master screen list, to avoid confusion if
             // the process of updating one screen adds or removes others.
             screensToUpdate.Clear();
@@ -828,25 +849,6 @@ namespace ZuneTools {
                 }
             }
 
-            // This one-time setup runs on the first Update, after LoadContent has already loaded
-            // the settings and the picture list.
-            if (!isInitialized)
-            {
-                if (Debugger.IsAttached) isindebugmode = true;
-                GC.Collect();
-                if (Settings.userName == null)
-                {
-                    myUserName = "Bob Dole";
-                }
-                else
-                {
-                    myUserName = Settings.userName;
-                }
-                // This assumes the saved index is within the picture list. An index of -1, which
-                // means "no background", or an empty library would throw here.
-                userbackground = pictures[this.currentlySelectedBackgroundIndex].GetTexture(this.Game.Services);
-                isInitialized = true;          
-            }
 
 
             // inittimer counts frames without confirmed playback and is reset whenever playback is

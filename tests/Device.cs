@@ -1,0 +1,84 @@
+using System.Diagnostics;
+using System.IO.Compression;
+using System.Reflection;
+using System.Text;
+
+namespace ZuneTools.Tests;
+
+/// <summary>
+/// A device folder of the test's own in a temporary directory, and runs of the program on it
+/// with a command script on its standard input.
+/// </summary>
+public sealed class Device : IDisposable
+{
+    public string Path { get; } = Directory.CreateTempSubdirectory("zune").FullName;
+
+    public static string ProgramFolder => typeof(Device).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>()
+        .First(a => a.Key == "ProgramFolder").Value!;
+
+    /// <summary>
+    /// A device with one picture, as stubs/device has.
+    /// </summary>
+    public Device(bool withPicture = true)
+    {
+        Directory.CreateDirectory(System.IO.Path.Combine(Path, "Music"));
+        File.WriteAllText(System.IO.Path.Combine(Path, "Music", "library.txt"), "");
+        if (withPicture) Picture("Album", "first", 240, 320);
+    }
+
+    public void Dispose() => Directory.Delete(Path, true);
+
+    public string PathOf(string relative) => System.IO.Path.Combine(Path, relative);
+
+    /// <summary>
+    /// A blank PNG of the given size: its header is all the stand-in reads.
+    /// </summary>
+    public void Picture(string album, string name, int width, int height)
+    {
+        string folder = System.IO.Path.Combine(Path, "Pictures", album);
+        Directory.CreateDirectory(folder);
+        var header = new List<byte> { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R' };
+        header.AddRange(BitConverter.GetBytes(width).Reverse());
+        header.AddRange(BitConverter.GetBytes(height).Reverse());
+        header.AddRange(new byte[] { 8, 6, 0, 0, 0, 0, 0, 0, 0 });
+        File.WriteAllBytes(System.IO.Path.Combine(folder, name + ".png"), header.ToArray());
+    }
+
+    /// <summary>
+    /// Songs as "name|artist|album|genre|m:ss|track".
+    /// </summary>
+    public void Songs(params string[] songs)
+    {
+        File.WriteAllLines(PathOf("Music/library.txt"), songs.Select(s => s.Replace('|', '\t')));
+    }
+
+    /// <summary>
+    /// Runs the program the README's way and returns what it printed.
+    /// </summary>
+    public string Run(string script)
+    {
+        var start = new ProcessStartInfo("dotnet")
+        {
+            ArgumentList = { System.IO.Path.Combine(ProgramFolder, "ZuneTools.dll") },
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+            UseShellExecute = false,
+            WorkingDirectory = ProgramFolder,
+        };
+        start.Environment["ZUNE_DEVICE"] = Path;
+        using var process = Process.Start(start)!;
+        var error = process.StandardError.ReadToEndAsync();
+        var output = process.StandardOutput.ReadToEndAsync();
+        process.StandardInput.Write(script.Replace("; ", "\n") + "\n");
+        process.StandardInput.Close();
+        if (!process.WaitForExit(60000)) { process.Kill(true); throw new TimeoutException(output.Result); }
+        return output.Result;
+    }
+
+    /// <summary>
+    /// The screens that a run printed, in order.
+    /// </summary>
+    public static List<string> Screens(string output) =>
+        output.Split("--- screen").Skip(1).Select(s => s.Substring(s.IndexOf('\n') + 1)).ToList();
+}

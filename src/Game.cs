@@ -110,11 +110,14 @@ namespace ZuneTools
 
                 // Index 0 is "On" and index 1 is "Off"; the toggle handlers rely on this order.
                 var shuffletoggle = new MenuChoiceItem("Shuffle:",new[] {"On", "Off"});
+                // The player starts with shuffle and repeat off.
+                shuffletoggle.CurrentIndex = 1;
                 shuffletoggle.ValueChanged +=
                     new EventHandler(shuffleToggle_onChanged);
                 menu.Nodes.Add(shuffletoggle);
 
                 var repeattoggle = new MenuChoiceItem("Repeat:", new[] { "On", "Off" });
+                repeattoggle.CurrentIndex = 1;
                 repeattoggle.ValueChanged +=
                     new EventHandler(repeatToggle_onChanged);
                 menu.Nodes.Add(repeattoggle);

@@ -17,7 +17,7 @@ namespace ZuneTools
         /// repeats of a hold after that.
         /// </summary>
         public const int HoldDelay = 15;
-        public const int HoldRepeat = 5;
+        public const int HoldRepeat = 10;
 
         /// <summary>
         /// A B press released within this many frames is a short press (MenuPause); a longer one is

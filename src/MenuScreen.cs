@@ -287,7 +287,7 @@ namespace ZuneTools
                 }
                 else
                 {
-                    if (this.selectedEntry < this.mainmenutopvisible)
+                    if (this.selectedEntry < this.menutopvisible)
                     {
                         this.varY2 = this.menuvar1;
                         this.bottomnumber = 13;

@@ -46,6 +46,7 @@ namespace ZuneTools
         /// </summary>
         int colorinittimer = 0;
         Texture2D currentAlbumArt;
+        string artAlbum;
         Color fontcolor = Color.Black;
 
         Color randomcolor;
@@ -104,6 +105,25 @@ namespace ZuneTools
 
             error = "Error Saving or Loading Data";
 
+            // The placeholder text stays until a song is Playing or Paused. It is set on load,
+            // because a screen added during a frame is drawn before its first update.
+            if (!isinitialized)
+              {
+                MediaLibrary library = new MediaLibrary();
+                currentAlbum = "View Music Menu";
+                currentArtist = "Press Center to";
+                currentSong = "No Music Playing";
+                currentVolume = "";
+                currentElapsedTime = "00:00";
+                currentRemianingTime = "-00:00";
+                currentTrack = "";
+                currentState = "";
+                pluggedplus = "";
+                currentAlbumArt = null;
+
+                isinitialized = true;
+              }
+
             TargetElapsedTime = TimeSpan.FromMilliseconds(100);
             // The pause and ResetElapsedTime keep the time spent loading from being counted as one
             // long frame.
@@ -133,24 +153,6 @@ namespace ZuneTools
         {
             base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
 
-            // The placeholder text stays until a song is Playing or Paused.
-            if (!isinitialized)
-              {
-                MediaLibrary library = new MediaLibrary();
-                currentAlbum = "View Music Menu";
-                currentArtist = "Press Center to";
-                currentSong = "No Music Playing";
-                currentVolume = "";
-                currentElapsedTime = "00:00";
-                currentRemianingTime = "-00:00";
-                currentTrack = "";
-                currentState = "";
-                pluggedplus = "";
-                currentAlbumArt = null;
-
-                isinitialized = true;
-              }
-
             switch (MediaPlayer.State)
             {
                 case (MediaState.Playing):
@@ -164,10 +166,12 @@ namespace ZuneTools
                     currentAlbum = MediaPlayer.Queue.ActiveSong.Album.Name;
                     currentArtist = MediaPlayer.Queue.ActiveSong.Artist.Name;
 
-                    // Art is fetched only while no texture is held, so GetAlbumArt is not called
-                    // on every update.
-                    if (currentAlbumArt == null)
+                    // Art is fetched only when the album changes, so GetAlbumArt is not called on
+                    // every update.
+                    if (artAlbum != currentAlbum)
                     {
+                        artAlbum = currentAlbum;
+                        currentAlbumArt = null;
                         if (MediaPlayer.Queue.ActiveSong.Album.HasArt == true)
                             currentAlbumArt = MediaPlayer.Queue.ActiveSong.Album.GetAlbumArt(this.ScreenManager.Game.Services);
                     }
@@ -188,8 +192,10 @@ namespace ZuneTools
                     currentAlbum = MediaPlayer.Queue.ActiveSong.Album.Name;
                     currentArtist = MediaPlayer.Queue.ActiveSong.Artist.Name;
 
-                    if (currentAlbumArt == null)
+                    if (artAlbum != currentAlbum)
                     {
+                        artAlbum = currentAlbum;
+                        currentAlbumArt = null;
                         if (MediaPlayer.Queue.ActiveSong.Album.HasArt == true)
                             currentAlbumArt = MediaPlayer.Queue.ActiveSong.Album.GetAlbumArt(this.ScreenManager.Game.Services);
                     }
@@ -374,12 +380,12 @@ namespace ZuneTools
             }
 
 
-            if (ScreenManager.IsInDebugMode && showvolume && ScreenManager.VolumeTimer < 100)
+            if (ScreenManager.IsInDebugMode && showvolume && ScreenManager.VolumeTimer > 100)
             {
                 showvolume = false;
             }
 
-            if (!ScreenManager.IsInDebugMode && showvolume && ScreenManager.InactiveTimer < 100)
+            if (!ScreenManager.IsInDebugMode && showvolume && ScreenManager.InactiveTimer > 100)
             {
                 showvolume = false;
             }
@@ -431,8 +437,8 @@ namespace ZuneTools
             }
 
             // With HadError the music menu is the Guide rather than the blade, so once this screen
-            // is active again the menu counts as closed.
-            if (this.IsActive && ScreenManager.HadError && musicisup)
+            // is active again the menu counts as closed; otherwise it is closed with the blade.
+            if (this.IsActive && (ScreenManager.HadError || !ScreenManager.MainBlade.IsActive) && musicisup)
                 musicisup = false;
 
 
@@ -448,16 +454,15 @@ namespace ZuneTools
             if (input == null)
                 throw new ArgumentNullException("input");
 
-            // With the menu up, Back only clears musicisup under a condition. Without HadError it
-            // requires this screen to be active; with HadError it requires the blade to be
-            // inactive. With no menu up, Back loads the main menu.
+            // With the menu up, Back only clears musicisup once the blade is closed, so Back inside
+            // a blade sub-menu leaves this screen alone. With no menu up, Back loads the main menu.
             if (input.Back_Held || input.Back_Pressed)
             {
                 if (musicisup)
                 {
                     if (!ScreenManager.HadError)
                     {
-                        if (this.IsActive)
+                        if (!ScreenManager.MainBlade.IsActive)
                             musicisup = false;
                     }
                     else
@@ -568,7 +573,7 @@ namespace ZuneTools
                         }
                         else 
                         {
-                            if (ScreenManager.MainBlade.Status == ZBlade.BladeStatus.Inactive)
+                            if (!ScreenManager.MainBlade.IsActive)
                                 ScreenManager.MainBlade.Status = ZBlade.BladeStatus.Active;
                         }
                     }
@@ -806,7 +811,7 @@ namespace ZuneTools
                         // at that point. For 90 s of a 180 s song on a 240-wide screen: 9000 / 180
                         // = 50, 50 * 240 / 100 = 120, minus 20 gives x = 100.
                         g = (((int)MediaPlayer.PlayPosition.TotalSeconds * 100) / (int)MediaPlayer.Queue.ActiveSong.Duration.TotalSeconds) * ScreenManager.ScreenWidth / 100 - 20;
-                        spriteBatch.Draw(ScreenManager.CursorTexture, new Rectangle(g, ScreenManager.ScreenHeight - 101, 20, 6), Color.White);
+                        spriteBatch.Draw(ScreenManager.CursorTexture, new Rectangle(g, ScreenManager.ScreenHeight - 61, 20, 6), Color.White);
                     }
 
                 }
@@ -934,6 +939,9 @@ namespace ZuneTools
                 if (ScreenManager.Settings.showArtistOnBlackScreen)
                     if (ScreenManager.playing)
                         spriteBatch.DrawString(ScreenManager.Segoe10, currentArtist, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 4), new Color(new Vector3(20, 20, 20)), 0f, ScreenManager.Segoe10.MeasureString(MediaPlayer.Queue.ActiveSong.Artist.ToString()) / 2, 1.0f, SpriteEffects.None, .5f);
+                if (ScreenManager.Settings.showSongTimeOnBlackScreen)
+                    if (ScreenManager.playing)
+                        spriteBatch.DrawString(ScreenManager.Segoe8, currentElapsedTime + " -- " + currentRemianingTime, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 4 + 15), new Color(new Vector3(20, 20, 20)), 0f, ScreenManager.Segoe8.MeasureString(currentElapsedTime + " -- " + currentRemianingTime) / 2, 1.0f, SpriteEffects.None, .5f);
                 if (ScreenManager.Settings.showTimeOnBlackScreen)
                     spriteBatch.DrawString(ScreenManager.Segoe12bold, ScreenManager.Time, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 3 * 2), new Color(new Vector3(20, 20, 20)), 0f, ScreenManager.Segoe12bold.MeasureString(ScreenManager.Time) / 2, 1.0f, SpriteEffects.None, .5f);
                 if (ScreenManager.Settings.showDateOnBlackScreen)

@@ -1070,7 +1070,7 @@ namespace ZuneTools {
                 userbackground = null;
             }
 
-            if (Background == "")
+            if (settings.Background == "")
             {
                 currentlySelectedBackgroundIndex = -1;
             }
@@ -1261,7 +1261,7 @@ namespace ZuneTools {
             {
                 try
                 {
-                    if (MainBlade.Status == ZBlade.BladeStatus.Running)
+                    if (!MainBlade.IsActive)
                         MainBlade.Status = ZBlade.BladeStatus.Playing;
 
                     AddScreen(new ZuneBladeOutScreen(this));
@@ -1849,12 +1849,11 @@ namespace ZuneTools {
         public void FadeBackBufferToBlack(int alpha)
         {
             // Despite its name, this draws the user background tinted with the given alpha (0 to
-            // 255, cast to byte) and then applies the same dim overlay as Draw. A null
-            // userbackground, which is the case when "none" is selected, is passed straight to
-            // Draw.
+            // 255, cast to byte) and then applies the same dim overlay as Draw. With "none"
+            // selected there is no user background, and the black texture is drawn instead.
             spriteBatch.Begin();
 
-            spriteBatch.Draw(userbackground, new Rectangle(0, 0, ScreenWidth, ScreenHeight), new Color((byte)255, (byte)255, (byte)255, (byte)alpha));
+            spriteBatch.Draw(userbackground ?? black, new Rectangle(0, 0, ScreenWidth, ScreenHeight), new Color((byte)255, (byte)255, (byte)255, (byte)alpha));
 
             spriteBatch.End();
 

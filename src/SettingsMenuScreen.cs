@@ -856,6 +856,12 @@ namespace ZuneTools
             // first and the switch labels the new value; the range checks after the switch fold
             // the number back into the cycle.
             myScreenManager.Settings.MusicEngineNumber += 1;
+            // Keeps the number in the cycle before it is labelled. Stepping right from 3 gives 4,
+            // which is set back to 1.
+            if (myScreenManager.Settings.MusicEngineNumber > 3)
+                myScreenManager.Settings.MusicEngineNumber = 1;
+                if (myScreenManager.Settings.MusicEngineNumber < 1)
+                myScreenManager.Settings.MusicEngineNumber = 3;
             switch(myScreenManager.Settings.MusicEngineNumber)
             {
                 case 1:
@@ -897,12 +903,6 @@ namespace ZuneTools
                     }
             }
             
-            // Keeps the number in the cycle. Stepping right from 3 gives 4, which is set back to
-            // 1.
-            if (myScreenManager.Settings.MusicEngineNumber > 3)
-                myScreenManager.Settings.MusicEngineNumber = 1;
-                if (myScreenManager.Settings.MusicEngineNumber < 0)
-                myScreenManager.Settings.MusicEngineNumber = 3;
 
             // userSettings marks that the user has changed something. Almost every handler sets it
             // before updating the labels.
@@ -911,12 +911,16 @@ namespace ZuneTools
             SetMenuEntryText();
         }
         /// <summary>
-        /// Mirror of the right handler. Note that both box callbacks below still call the right
-        /// handler, so closing the error box moves forward to 3, not back.
+        /// Mirror of the right handler; closing the error box steps on to the left.
         /// </summary>
         void musicEngineMenuEntry_Left(Object sender, EventArgs e)
         {
             myScreenManager.Settings.MusicEngineNumber -= 1;
+            // Range checks match the right handler, before the label is chosen.
+            if (myScreenManager.Settings.MusicEngineNumber > 3)
+                myScreenManager.Settings.MusicEngineNumber = 1;
+            if (myScreenManager.Settings.MusicEngineNumber < 1)
+                myScreenManager.Settings.MusicEngineNumber = 3;
             switch (myScreenManager.Settings.MusicEngineNumber)
             {
                 case 1:
@@ -933,8 +937,8 @@ namespace ZuneTools
                         {
                             myScreenManager.Settings.MusicEngineString = "ZuneBlade (Disabled)";
                             MessageBoxScreen messageBox = new MessageBoxScreen("Unable to create a second ZuneBlade after an error has occured. (hopefully this will soon get fixed)", false);
-                            messageBox.Cancelled += musicEngineMenuEntry_Right;
-                            messageBox.Accepted += musicEngineMenuEntry_Right;
+                            messageBox.Cancelled += musicEngineMenuEntry_Left;
+                            messageBox.Accepted += musicEngineMenuEntry_Left;
                             ScreenManager.AddScreen(messageBox);
                             zberrorwasshown = true;
                         }
@@ -954,12 +958,6 @@ namespace ZuneTools
                         break;
                     }
             }
-            // Range checks match the right handler. Only values above 3 or below 0 are changed
-            // here.
-            if (myScreenManager.Settings.MusicEngineNumber > 3)
-                myScreenManager.Settings.MusicEngineNumber = 1;
-            if (myScreenManager.Settings.MusicEngineNumber < 0)
-                myScreenManager.Settings.MusicEngineNumber = 3;
 
             if (!myScreenManager.Settings.userSettings)
                 myScreenManager.Settings.userSettings = true;

@@ -24,7 +24,7 @@ namespace ZuneTools
             mypodcasts = new List<Song>(mediaLibrary.Songs);
             // z counts every song visited and x counts only matches. The two advance at different
             // rates, so they must not be merged.
-            int z = 0; int x = 1;
+            int z = 0; int x = 0;
             // This loop enumerates mediaLibrary.Songs a second time. Using z as an index into
             // mypodcasts assumes both enumerations yield the songs in the same order. If they
             // don't, mypodcasts[z] could name a different song from the one just tested.

@@ -53,6 +53,19 @@ public sealed class Device : IDisposable
     }
 
     /// <summary>
+    /// Saved settings, as the program's Save writes them.
+    /// </summary>
+    public void Settings(Action<ZTSettings> change)
+    {
+        var settings = new ZTSettings();
+        change(settings);
+        string folder = PathOf("Storage/ZuneTools");
+        Directory.CreateDirectory(folder);
+        using var file = File.Create(System.IO.Path.Combine(folder, "settings.xml"));
+        new System.Xml.Serialization.XmlSerializer(typeof(ZTSettings)).Serialize(file, settings);
+    }
+
+    /// <summary>
     /// Runs the program the README's way and returns what it printed.
     /// </summary>
     public string Run(string script)

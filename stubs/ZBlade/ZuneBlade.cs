@@ -65,7 +65,7 @@ namespace ZBlade
             this.choices = choices;
         }
 
-        public int CurrentIndex { get; private set; }
+        public int CurrentIndex { get; set; }
 
         public event EventHandler ValueChanged;
 

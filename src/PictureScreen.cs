@@ -205,7 +205,8 @@ namespace ZuneTools
         {
             // Only picture11 is disposed here because it is the one full-size texture. The
             // thumbnail slots are simply reassigned below.
-            if (picture11 != null)
+            // The shared logo that stands in for a missing picture is never disposed.
+            if (picture11 != null && picture11 != ScreenManager.ZTLogo1)
             {
                 picture11.Dispose();
                 picture11 = null;
@@ -795,7 +796,8 @@ namespace ZuneTools
                     }
                     catch
                     {
-                        picture11.Dispose();
+                        if (picture11 != ScreenManager.ZTLogo1)
+                            picture11.Dispose();
                         picture11 = null;
                         GC.Collect();
                     }
@@ -817,7 +819,8 @@ namespace ZuneTools
                     }
                     catch
                     {
-                        picture11.Dispose();
+                        if (picture11 != ScreenManager.ZTLogo1)
+                            picture11.Dispose();
                         picture11 = null;
                         GC.Collect();
                     }
@@ -868,7 +871,8 @@ namespace ZuneTools
                     }
                     catch
                     {
-                        picture11.Dispose();
+                        if (picture11 != ScreenManager.ZTLogo1)
+                            picture11.Dispose();
                         picture11 = null;
                         GC.Collect();
                     }
@@ -890,7 +894,8 @@ namespace ZuneTools
                     }
                     catch
                     {
-                        picture11.Dispose();
+                        if (picture11 != ScreenManager.ZTLogo1)
+                            picture11.Dispose();
                         picture11 = null;
                         GC.Collect();
                     }
@@ -913,7 +918,7 @@ namespace ZuneTools
                     }
                     else
                     {
-                    if (-picy + ScreenManager.ScreenWidth < picture11.Width)
+                    if (-picx + ScreenManager.ScreenWidth < picture11.Width)
                     {
                         picx -= 20;
                     }
@@ -926,7 +931,7 @@ namespace ZuneTools
                 {
                     if (currentlySelectedPictureIndex > 0)
                     {
-                        currentlySelectedPictureIndex -= 4;
+                        currentlySelectedPictureIndex = Math.Max(currentlySelectedPictureIndex - 4, 0);
                     }
                     else
                     {
@@ -939,7 +944,8 @@ namespace ZuneTools
                     }
                     catch
                     {
-                        picture11.Dispose();
+                        if (picture11 != ScreenManager.ZTLogo1)
+                            picture11.Dispose();
                         picture11 = null;
                         GC.Collect();
                     }
@@ -982,14 +988,14 @@ namespace ZuneTools
                     if (rotatepic)
                     {
                         rotatepic = false;
+                        picx -= ScreenManager.ScreenWidth;
                     }
                     else
                     {
                         rotatepic = true;
                         // Shifting picx by one screen width puts the rotation origin at the right
                         // edge, which page 3 needs to keep the rotated picture visible. Toggling
-                        // rotation off does not subtract it back; only pressing A to wrap from
-                        // page 3 to page 1 resets picx and picy to 0.
+                        // rotation off takes it back off.
                         picx += ScreenManager.ScreenWidth;
                     }
                 }
@@ -998,10 +1004,10 @@ namespace ZuneTools
             {
                 if (page == 1)
                 {
-                    if (currentlySelectedPictureIndex < pictures.Count)
+                    if (currentlySelectedPictureIndex < pictures.Count - 1)
                     {
 
-                        currentlySelectedPictureIndex += 4;
+                        currentlySelectedPictureIndex = Math.Min(currentlySelectedPictureIndex + 4, pictures.Count - 1);
                     }
                     else
                     {
@@ -1014,7 +1020,8 @@ namespace ZuneTools
                     }
                     catch
                     {
-                        picture11.Dispose();
+                        if (picture11 != ScreenManager.ZTLogo1)
+                            picture11.Dispose();
                         picture11 = null;
                         GC.Collect();
                     }
@@ -1028,6 +1035,7 @@ namespace ZuneTools
                     albumNameString = ((object)pictures[currentlySelectedPictureIndex].Album.Name).ToString();
                     page = 1;
                     InitializeMediaLibrary(true);
+                    UpdateBackgroundPictureResource();
                 }
                 if (page == 3)
                 {
@@ -1070,10 +1078,12 @@ namespace ZuneTools
                         // first picture.
                         int.TryParse(keypadnumber, out keypadnumber2);
                         // The jump target is capped at Count - 20 so that a full grid of twenty
-                        // pictures can follow it. With 50 pictures, typing 45 lands on index 30.
-                        if (keypadnumber2 > pictures.Count - 20) keypadnumber2 = pictures.Count - 20;
+                        // pictures can follow it. With 50 pictures, typing 45 lands on index 30;
+                        // a shorter library caps it at its last picture.
+                        if (keypadnumber2 > pictures.Count - 20) keypadnumber2 = Math.Max(pictures.Count - 20, Math.Min(keypadnumber2, pictures.Count - 1));
                         currentlySelectedPictureIndex = keypadnumber2;
                         page = 1;
+                        UpdateBackgroundPictureResource();
                     }
                     else
                     {
@@ -1104,9 +1114,10 @@ namespace ZuneTools
                     // B on the keypad acts the same as the GO key: parse, cap and return to the
                     // grid.
                     int.TryParse(keypadnumber, out keypadnumber2);
-                    if (keypadnumber2 > pictures.Count - 20) keypadnumber2 = pictures.Count - 20;
+                    if (keypadnumber2 > pictures.Count - 20) keypadnumber2 = Math.Max(pictures.Count - 20, Math.Min(keypadnumber2, pictures.Count - 1));
                     currentlySelectedPictureIndex = keypadnumber2;
                     page = 1;
+                    UpdateBackgroundPictureResource();
                 }
                 else if (page == 1)
                 {
@@ -1232,7 +1243,8 @@ namespace ZuneTools
             spriteBatch.Begin();
             // The app background and the backlight shade are drawn first so every page lays its
             // pictures over them.
-            spriteBatch.Draw(ScreenManager.UserBackground, ScreenManager.BackgroundRectangle, Color.White);
+            // With "none" chosen there is no user background, and the black texture stands in.
+            spriteBatch.Draw(ScreenManager.UserBackground ?? ScreenManager.blackBackground, ScreenManager.BackgroundRectangle, Color.White);
             spriteBatch.Draw(ScreenManager.BacklightShade, ScreenManager.BackgroundRectangle, Color.White);
             if (page == 1 || page == 4)
             {
@@ -1423,6 +1435,7 @@ namespace ZuneTools
             // resource from that name, saves the settings, and then returns to the main menu
             // through the loading screen.
             ScreenManager.Settings.Background = pictures[currentlySelectedPictureIndex].Name;
+            ScreenManager.CurrentlySelectedBackgroundIndex = currentlySelectedPictureIndex;
             ScreenManager.UpdateBackgroundPictureResource();
             ScreenManager.SaveData();
             // Passing true shows the loading screen while the main menu and its new background are

@@ -39,7 +39,7 @@ namespace ZuneTools
 			// This is the running match count that picks which numbered slot receives the current
 			// match. It is advanced once per match before the slot checks, so each check compares
 			// against the count that includes the picture being processed.
-			int playlistpiccount = 1;
+			int playlistpiccount = 0;
 			foreach (Picture picture in mediaLibrary.Pictures)
 			{
 				// Add to list

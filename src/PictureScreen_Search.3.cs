@@ -32,15 +32,15 @@ namespace ZuneTools
         {
             // An empty slot is left as it is, because calling Dispose through a null reference
             // would throw. Only a filled slot is disposed and cleared.
-            if (pictures[currentlySelectedPictureIndex] != null)
+            if (pictures[SlotIndex(currentlySelectedPictureIndex)] != null)
             {
                 //cleanup
-                pictures[currentlySelectedPictureIndex].Dispose();
+                pictures[SlotIndex(currentlySelectedPictureIndex)].Dispose();
                 // The slot is cleared right after Dispose so it never keeps pointing at a disposed
                 // object, and so the null test below treats it as empty. Dispose must come first,
                 // because once the field is cleared the object can no longer be reached here to
                 // release it.
-                pictures[currentlySelectedPictureIndex] = null;
+                pictures[SlotIndex(currentlySelectedPictureIndex)] = null;
             }
 
             if (currentlySelectedPictureIndex > -1)
@@ -48,7 +48,7 @@ namespace ZuneTools
                 // After the block above, the slot is always null at this point, so the library is
                 // reloaded whenever this branch is reached. That happens both when the slot held a
                 // picture that was just disposed and when it was already empty.
-                if (pictures[currentlySelectedPictureIndex] == null)
+                if (pictures[SlotIndex(currentlySelectedPictureIndex)] == null)
                 {
                     // The reload runs only after the old picture in this slot has been disposed
                     // and the slot cleared. The old resource is therefore already released when

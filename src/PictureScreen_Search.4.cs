@@ -38,15 +38,15 @@ namespace ZuneTools
 
                 if (page == 2)
                 {
-                    if (currentlySelectedPictureIndex > 0)
+                    if (currentlySelectedPictureIndex > 1)
                     {
                         currentlySelectedPictureIndex--;
                     }
                     else
                     {
-                        // Left on page 2 wraps from the first picture to the last. This keeps the
-                        // index within 0 to totalnumber-1 as long as totalnumber is at least 1.
-                        currentlySelectedPictureIndex = totalnumber - 1;
+                        // Left on page 2 wraps from the first result to the last, within the same
+                        // 1 to totalnumber that the list uses.
+                        currentlySelectedPictureIndex = totalnumber;
                     }
 
                     try
@@ -96,15 +96,15 @@ namespace ZuneTools
 
                 if (page == 2)
                 {
-                    if (currentlySelectedPictureIndex < totalnumber - 1)
+                    if (currentlySelectedPictureIndex < totalnumber)
                     {
                         currentlySelectedPictureIndex++;
                     }
                     else
                     {
-                        // Right from the last picture wraps to 0, the other end of the same 0 to
-                        // totalnumber-1 range that Left uses.
-                        currentlySelectedPictureIndex = 0;
+                        // Right from the last result wraps to 1, the other end of the range that
+                        // Left uses.
+                        currentlySelectedPictureIndex = 1;
                     }
 
                     try
@@ -130,7 +130,7 @@ namespace ZuneTools
                         // steps from 0 down to -160 and then stops, since 160 + 240 is no longer
                         // less than 400. pictures must hold an entry at
                         // currentlySelectedPictureIndex whenever this runs on page 3.
-                        if ((-picx + ScreenManager.ScreenWidth) < pictures[currentlySelectedPictureIndex].Width)
+                        if (SlotIndex(currentlySelectedPictureIndex) > -1 && ((-picx + ScreenManager.ScreenWidth) < pictures[SlotIndex(currentlySelectedPictureIndex)].Width))
                         {
                             picx = picx - 20;
                         }
@@ -197,14 +197,13 @@ namespace ZuneTools
                     if (rotatepic == true)
                     {
                         rotatepic = false;
+                        picx = picx - ScreenManager.ScreenWidth;
                     }
                     else
                     {
                         rotatepic = true;
-                        // Only the switch to rotated moves picx, by ScreenWidth. Switching back
-                        // leaves picx as it is, so every on-toggle adds another ScreenWidth. With
-                        // a width of 240 and picx at 0, the sequence on, off, on leaves picx at
-                        // 480.
+                        // The switch to rotated moves picx by ScreenWidth, and switching back
+                        // takes it off again.
                         picx = picx + ScreenManager.ScreenWidth;
                     }
                 }
@@ -226,9 +225,11 @@ namespace ZuneTools
                     }
                     else
                     {
-                        // Down counts up to totalnumber, then wraps to 1, not 0. In this method, 0
-                        // is reached only by Up from 1.
-                        currentlySelectedPictureIndex = 1;
+                        // Down counts up to totalnumber, then wraps to 1, not 0, with the list
+                        // scrolled back to its top. With no results it stays at 0. In this method,
+                        // 0 is otherwise reached only by Up from 1.
+                        currentlySelectedPictureIndex = Math.Min(1, totalnumber);
+                        myheight = 5;
                     }
                 }
                 else if (page == 2)
@@ -250,7 +251,7 @@ namespace ZuneTools
                         // 320 and a 500-high picture, picy steps from 0 down to -180 and stops.
                         // pictures must hold an entry at currentlySelectedPictureIndex here as
                         // well.
-                        if ((-picy + ScreenManager.ScreenHeight) < pictures[currentlySelectedPictureIndex].Height)
+                        if (SlotIndex(currentlySelectedPictureIndex) > -1 && ((-picy + ScreenManager.ScreenHeight) < pictures[SlotIndex(currentlySelectedPictureIndex)].Height))
                         {
                             picy = picy - 20;
                         }
@@ -259,9 +260,8 @@ namespace ZuneTools
             }
 
             // B is not tested against page, so it opens a viewer from any page, using whatever
-            // value the current page last left in currentlySelectedPictureIndex. On page 2 that
-            // value is stepped within 0 to totalnumber-1, while the list on page 1 moves within 1
-            // to totalnumber.
+            // value the current page last left in currentlySelectedPictureIndex. Pages 1 and 2 both
+            // move it within 1 to totalnumber.
             if (input.B_Pressed)
             {
                 // Index 1 maps to mynumber001, 2 to mynumber002, and so on up to 250. The tests

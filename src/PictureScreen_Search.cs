@@ -1,6 +1,7 @@
 #region USING DIRECTIVES
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
@@ -194,6 +195,81 @@ namespace ZuneTools
             // Reading the picture library comes last, after the font, box and background exist, so
             // anything it draws or measures has its assets ready.
             InitializeMediaLibrary();
+        }
+
+        /// <summary>
+        /// The position in pictures that a result slot (1 to totalnumber) holds; -1 for no result.
+        /// </summary>
+        private int SlotIndex(int slot)
+        {
+            if (slot < 1 || slot > totalnumber)
+                return -1;
+            return (int)GetType().GetField("mynumber" + slot.ToString("000"), BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+        }
+
+        /// <summary>
+        /// The text that a result slot was matched on.
+        /// </summary>
+        private string SlotText(int slot)
+        {
+            return (string)GetType().GetField("picture" + slot.ToString("000"), BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+        }
+
+        /// <summary>
+        /// Page 1 lists the results with the selected one on a box, page 2 fits the selected
+        /// picture to the screen and page 3 shows it at full size at the pan offset, as the picture
+        /// screen does.
+        /// </summary>
+        public override void Draw(GameTime gameTime)
+        {
+            SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
+            int selected = SlotIndex(currentlySelectedPictureIndex);
+
+            spriteBatch.Begin();
+            spriteBatch.Draw(userbackground, backgroundRectangle, Color.White);
+            spriteBatch.Draw(ScreenManager.BacklightShade, backgroundRectangle, Color.White);
+
+            if (page == 1 || selected == -1)
+            {
+                if (totalnumber == 0)
+                {
+                    spriteBatch.DrawString(gameFont, "No pictures found", new Vector2(10, 40), Color.White);
+                }
+
+                // Rows sit 20 px apart below the title, scrolled by myheight and, sideways, by
+                // stringvarx.
+                for (int slot = 1; slot <= totalnumber; slot++)
+                {
+                    Vector2 position = new Vector2(stringvarx + 10, myheight + 20 + slot * 20);
+                    if (slot == currentlySelectedPictureIndex)
+                    {
+                        spriteBatch.Draw(box, new Rectangle(0, (int)position.Y, ScreenManager.ScreenWidth, 20), Color.DarkGray);
+                    }
+                    spriteBatch.DrawString(ScreenManager.Segoe10, SlotText(slot), position, Color.White);
+                }
+
+                spriteBatch.Draw(box, new Rectangle(0, 0, ScreenManager.ScreenWidth, 30), Color.Black);
+                spriteBatch.DrawString(ScreenManager.Segoe12bold, "Search: " + search + " (" + totalnumber + ")", new Vector2(10, 5), Color.White);
+            }
+            else if (page == 2)
+            {
+                if (!rotatepic)
+                    spriteBatch.Draw(pictures[selected].GetTexture(ScreenManager.Game.Services), new Rectangle(0, 0, ScreenManager.ScreenWidth, ScreenManager.ScreenHeight), Color.White);
+                else
+                    spriteBatch.Draw(pictures[selected].GetTexture(ScreenManager.Game.Services), new Rectangle(ScreenManager.ScreenWidth, 0, ScreenManager.ScreenHeight, ScreenManager.ScreenWidth), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), SpriteEffects.None, 0f);
+            }
+            else if (page == 3)
+            {
+                if (!rotatepic)
+                    spriteBatch.Draw(pictures[selected].GetTexture(ScreenManager.Game.Services), new Vector2(picx, picy), Color.White);
+                else
+                    spriteBatch.Draw(pictures[selected].GetTexture(ScreenManager.Game.Services), new Vector2(picx, picy), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
+            }
+
+            spriteBatch.End();
+
+            if (TransitionPosition > 0)
+                ScreenManager.FadeBackBufferToBlack(255 - TransitionAlpha);
         }
     }
 }

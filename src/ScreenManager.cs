@@ -772,9 +772,9 @@ namespace ZuneTools {
                 {
                     myUserName = Settings.userName;
                 }
-                // This assumes the saved index is within the picture list. An index of -1, which
-                // means "no background", or an empty library would throw here.
-                userbackground = pictures[this.currentlySelectedBackgroundIndex].GetTexture(this.Game.Services);
+                // A saved "none" leaves no background; otherwise this assumes the saved index is
+                // within the picture list, and an empty library throws here.
+                UpdateBackgroundPictureResource();
                 isInitialized = true;          
             }
 

@@ -543,7 +543,7 @@ namespace ZuneTools
                 // The name comes from Pictures at CurrentlySelectedBackgroundIndex. An index
                 // outside the list, including any index when the list is empty, lands in the catch
                 // and shows "Error".
-                backgroundMenuEntry.Text = " Background: " + myScreenManager.Pictures[myScreenManager.CurrentlySelectedBackgroundIndex].Name;
+                backgroundMenuEntry.Text = " Background: " + (myScreenManager.CurrentlySelectedBackgroundIndex == -1 ? "None" : myScreenManager.Pictures[myScreenManager.CurrentlySelectedBackgroundIndex].Name);
             }
             catch
             {
@@ -1161,22 +1161,13 @@ namespace ZuneTools
 
         void backgroundMenuEntry_Left(Object sender, EventArgs e)
         {
-            // The index moves first and is wrapped afterwards, so a step left from 0 gives -1 and
-            // is then set to the last picture.
-            myScreenManager.CurrentlySelectedBackgroundIndex-=1;
+            // The screen manager steps through the pictures and "none" (-1), records the choice in
+            // the settings and reloads the background before the label is refreshed.
+            myScreenManager.AdjustSetting(SettingAdjustmentDirection.Decrement);
             // The counter stops growing past 16. Presses 1 to 15 only count; the 16th makes it 16,
             // which passes 15, so the tip box is shown and the count is reset.
             if (backgroundchanged <= 15)
                 backgroundchanged++;
-                if (myScreenManager.CurrentlySelectedBackgroundIndex < 0)
-            {
-                // With an empty Pictures list this sets the index to -1.
-                myScreenManager.CurrentlySelectedBackgroundIndex = myScreenManager.Pictures.Count - 1;
-            }
-
-            // The background resource is updated before the label is refreshed, so both use the
-            // new index.
-            myScreenManager.UpdateBackgroundPictureResource();
             SetMenuEntryText();
             if (backgroundchanged > 15)
             {
@@ -1186,15 +1177,9 @@ namespace ZuneTools
         }
         void backgroundMenuEntry_Right(Object sender, EventArgs e)
         {
-            myScreenManager.CurrentlySelectedBackgroundIndex += 1;
+            myScreenManager.AdjustSetting(SettingAdjustmentDirection.Increment);
             if (backgroundchanged <= 15)
                 backgroundchanged++;
-            // Stepping past the last picture goes back to the first one.
-            if (myScreenManager.CurrentlySelectedBackgroundIndex >= myScreenManager.Pictures.Count)
-            {
-                myScreenManager.CurrentlySelectedBackgroundIndex = 0;
-            }
-            myScreenManager.UpdateBackgroundPictureResource();
             SetMenuEntryText();
             if (backgroundchanged > 15)
             {

@@ -85,5 +85,14 @@ namespace ZuneTools
         {
             this.ScreenManager.AddScreen(new SettingsMenuScreen(this.ScreenManager), this);
         }
+
+        /// <summary>
+        /// Back does what the Back entry does, so a menu loaded on its own, from a page or the
+        /// pause menu, leads on.
+        /// </summary>
+        protected override void OnCancel()
+        {
+            this.backMenuEntry_Selected(this, EventArgs.Empty);
+        }
     }
 }

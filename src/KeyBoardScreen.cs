@@ -442,7 +442,7 @@ namespace ZuneTools
                             this.ScreenManager.SaveData();
                             
                             //update settings screen with new name!
-                            SettingsMenuScreen temp = new SettingsMenuScreen(this.ScreenManager);
+                            SettingsMenuScreen temp = (SettingsMenuScreen)returnscreen;
                             temp.SetMenuEntryText();
                         }
 
@@ -473,7 +473,7 @@ namespace ZuneTools
                             this.ScreenManager.SaveData();
 
                             //update settings screen with new name!
-                            SettingsMenuScreen temp = new SettingsMenuScreen(this.ScreenManager);
+                            SettingsMenuScreen temp = (SettingsMenuScreen)returnscreen;
                             temp.SetMenuEntryText();
                         }
 
@@ -622,7 +622,7 @@ namespace ZuneTools
                             this.ScreenManager.SaveData();
 
                             //update settings screen with new name!
-                            SettingsMenuScreen temp = new SettingsMenuScreen(this.ScreenManager);
+                            SettingsMenuScreen temp = (SettingsMenuScreen)returnscreen;
                             temp.SetMenuEntryText();
                         }
 
@@ -650,7 +650,7 @@ namespace ZuneTools
                             this.ScreenManager.SaveData();
 
                             //update settings screen with new name!
-                            SettingsMenuScreen temp = new SettingsMenuScreen(this.ScreenManager);
+                            SettingsMenuScreen temp = (SettingsMenuScreen)returnscreen;
                             temp.SetMenuEntryText();
                         }
 

@@ -48,6 +48,8 @@ namespace ZuneTools
 
         bool bisheld = false;
 
+        bool scrollToSelection = false;
+
         ContentManager content;
 
         string menuTitle;
@@ -116,6 +118,8 @@ namespace ZuneTools
             this.TransitionOnTime = TimeSpan.FromSeconds(0.5f);
             this.TransitionOffTime = TimeSpan.FromSeconds(0.5f);
             selectedEntry = EntryHighlighted;
+            // The list is scrolled to the entry once the layout constants are known.
+            scrollToSelection = true;
         }
 
         public override void LoadContent()
@@ -155,6 +159,13 @@ namespace ZuneTools
                     this.menutopvisible = 10;
                 }
                 this.rotatenumbersset = true;
+            }
+
+            // Scrolls as far as stepping down to the preset entry would have.
+            if (this.scrollToSelection)
+            {
+                this.varY2 = this.menuvar1 - 20 * Math.Max(0, this.selectedEntry - this.menubottomnumber);
+                this.scrollToSelection = false;
             }
 
             // Any change in IsRotated since the last call clears the flag, so the next call

@@ -253,11 +253,9 @@ namespace ZuneTools
             debugSimMenuEntry.Selected += debugSimMenuEntry_Selected;
             backgroundMenuEntry.OptionLeft += backgroundMenuEntry_Left;
             backgroundMenuEntry.OptionRight += backgroundMenuEntry_Right;
-            // The hours entry is wired to decreaseNumber/increaseNumber, not to
-            // hoursMenuEntry_Left/Right below. Those two keep clockHours inside -11..12 but are
-            // not attached here.
-            hoursMenuEntry.OptionLeft += decreaseNumber;
-            hoursMenuEntry.OptionRight += increaseNumber;
+            // hoursMenuEntry_Left/Right keep clockHours inside -11..12.
+            hoursMenuEntry.OptionLeft += hoursMenuEntry_Left;
+            hoursMenuEntry.OptionRight += hoursMenuEntry_Right;
             idle1MenuEntry.OptionLeft += idle1MenuEntry_Left;
             idle1MenuEntry.OptionRight += idle1MenuEntry_Right;
             idle2MenuEntry.OptionLeft += idle2MenuEntry_Left;
@@ -831,7 +829,7 @@ namespace ZuneTools
             // A new settings screen is pushed because initializeMenu only reads the visibility
             // flags when a screen is built. Rebuilding is what makes the group appear or
             // disappear.
-            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager), this);//this removes the need to redo stuff
+            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager, SelectedEntry), this);//this removes the need to redo stuff
         }
         void nowPlayingTitle_Selected(object sender, EventArgs e)
         {
@@ -840,8 +838,8 @@ namespace ZuneTools
             else
                 ScreenManager.Settings.Settings_NowPlayingVisible = true;
 
-            // Passes SelectedEntry so the rebuilt screen keeps the same entry highlighted. The
-            // other group toggles use the plain constructor and start from the base's default.
+            // Passes SelectedEntry so the rebuilt screen keeps the same entry highlighted and in
+            // view, as every group toggle does.
             ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager, SelectedEntry), this);//this removes the need to redo stuff
         }
 
@@ -1023,7 +1021,7 @@ namespace ZuneTools
             else
                 ScreenManager.Settings.Settings_GlobalSetVisible = true;
 
-            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager), this);//this removes the need to redo stuff
+            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager, SelectedEntry), this);//this removes the need to redo stuff
         }
         void menuCustomTitle_Selected(object sender, EventArgs e)
         {
@@ -1032,7 +1030,7 @@ namespace ZuneTools
             else
                 ScreenManager.Settings.Settings_MenuCustomVisible = true;
 
-            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager), this);//this removes the need to redo stuff
+            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager, SelectedEntry), this);//this removes the need to redo stuff
         }
         void NowPlayingBLTitle_Selected(object sender, EventArgs e)
         {
@@ -1041,7 +1039,7 @@ namespace ZuneTools
             else
                 ScreenManager.Settings.Settings_NowPlayingBLVisible = true;
 
-            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager), this);//this removes the need to redo stuff
+            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager, SelectedEntry), this);//this removes the need to redo stuff
         }
         /// <summary>
         /// The miscellaneous flag flips and the screen is rebuilt, but initializeMenu adds no Misc
@@ -1054,7 +1052,7 @@ namespace ZuneTools
             else
                 ScreenManager.Settings.Settings_MiscVisible = true;
 
-            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager), this);//this removes the need to redo stuff
+            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager, SelectedEntry), this);//this removes the need to redo stuff
         }
         void GameSetTitle_Selected(object sender, EventArgs e)
         {
@@ -1062,7 +1060,7 @@ namespace ZuneTools
                 ScreenManager.Settings.Settings_GameSetVisible = false;
             else
                 ScreenManager.Settings.Settings_GameSetVisible = true;
-            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager), this);//this removes the need to redo stuff
+            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager, SelectedEntry), this);//this removes the need to redo stuff
         }
         void MMLinksTitle_Selected(object sender, EventArgs e)
         {
@@ -1070,7 +1068,7 @@ namespace ZuneTools
                 ScreenManager.Settings.Settings_MMLinksVisible = false;
             else
                 ScreenManager.Settings.Settings_MMLinksVisible = true;
-            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager), this);//this removes the need to redo stuff
+            ScreenManager.AddScreen(new SettingsMenuScreen(ScreenManager, SelectedEntry), this);//this removes the need to redo stuff
         }
 
         void BGMenuEntry_Selected(Object sender, EventArgs e)
@@ -1917,6 +1915,8 @@ namespace ZuneTools
             ScreenManager.Settings.SelectColorNum = 0;
             ScreenManager.Settings.BarColorNum = 0;
 
+            if (!ScreenManager.Settings.userSettings)
+                ScreenManager.Settings.userSettings = true;
             SetMenuEntryText();
         }
 
@@ -2062,6 +2062,15 @@ namespace ZuneTools
             // Back pushes a new main menu, so it is built with any link and header settings
             // changed here.
             ScreenManager.AddScreen(new MainMenuScreen(ScreenManager));
+        }
+
+        /// <summary>
+        /// Back leads to a fresh main menu, also when this screen was loaded on its own, as after
+        /// the name keyboard.
+        /// </summary>
+        protected override void OnCancel()
+        {
+            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen(), new MainMenuScreen(ScreenManager));
         }
         #endregion
     }

@@ -204,10 +204,24 @@ namespace ZuneTools
 
 
         #region Book Logic and IO
+        /// <summary>
+        /// Names a book's bookmark file. string.GetHashCode changes from run to run on this
+        /// runtime, so the hash is worked out here and stays the same.
+        /// </summary>
+        static int PathHash(string path)
+        {
+            int hash = 0;
+            foreach (char c in path) hash = unchecked(hash * 31 + c);
+            return hash;
+        }
+
         private void ReadBook()
         {
-            FileInfo BookInfo = new FileInfo(Loading.book);
-            TextReader trdr = new StreamReader(Loading.book);
+            // The book this thread reads; Back while loading, or another book, ends it.
+            string book = Loading.book;
+            if (book == null) return;
+            FileInfo BookInfo = new FileInfo(book);
+            TextReader trdr = new StreamReader(book);
             switch (Options.FontSize)
             {
                 case 0: length = 146; break;
@@ -249,6 +263,7 @@ namespace ZuneTools
                 int startTimer = Environment.TickCount;
                 for (int i = 0; i < words.Length; i++)
                 {
+                    if (Loading.book != book) { trdr.Close(); return; }
                     Loading.percent = storedper + ((1.0 - storedper) * ((float)i / (float)words.Length));
                     Loading.remaining = ((float)words.Length - (float)i) * ((float)Environment.TickCount - (float)startTimer) / (float)i / 1000;
                     if (words[i] == null)
@@ -336,10 +351,11 @@ namespace ZuneTools
                 ready = true;
                 total = j;
             }
+            if (Loading.book != book) { trdr.Close(); return; }
             percent = LoadBookmark(bookPath.Replace(@"\", "-"));
             NumLinesEnd = (int)((double)percent * (double)total);
-            if (NumLinesEnd < 16) { NumLinesEnd = (int)16; }
-            cur = NumLinesStart = NumLinesEnd - 16;
+            if (NumLinesEnd < numlines) { NumLinesEnd = numlines; }
+            cur = NumLinesStart = NumLinesEnd - numlines;
             Loading.loading = false;
             trdr.Close();
             State = BookState.read;
@@ -366,7 +382,7 @@ namespace ZuneTools
                 // Open a storage container.
                 StorageContainer container = device.OpenContainer("BookReader");
 
-                BinaryWriter settingsFile = new BinaryWriter(new StreamWriter(container.Path + fullPath.GetHashCode() + ".book", false).BaseStream);
+                BinaryWriter settingsFile = new BinaryWriter(new StreamWriter(container.Path + PathHash(fullPath) + ".book", false).BaseStream);
 
                 percent = (double)NumLinesEnd / (double)total;
                 filePercent[lastindex] = (float)percent;
@@ -390,9 +406,9 @@ namespace ZuneTools
                 StorageContainer container = device.OpenContainer("BookReader");
                 try
                 {
-                    if (File.Exists(container.Path + fullPath.GetHashCode() + ".book"))
+                    if (File.Exists(container.Path + PathHash(fullPath) + ".book"))
                     {
-                        BinaryReader settingsFile = new BinaryReader(new StreamReader(container.Path + fullPath.GetHashCode() + ".book").BaseStream);
+                        BinaryReader settingsFile = new BinaryReader(new StreamReader(container.Path + PathHash(fullPath) + ".book").BaseStream);
                         Percent = settingsFile.ReadDouble();
                         settingsFile.Close();
                     }
@@ -413,7 +429,7 @@ namespace ZuneTools
             {
                 // Open a storage container.
                 StorageContainer container = device.OpenContainer("BookReader");
-                if (File.Exists(container.Path + BookFullPath.GetHashCode() + ".book")) File.Delete(container.Path + BookFullPath.GetHashCode() + ".book");
+                if (File.Exists(container.Path + PathHash(BookFullPath) + ".book")) File.Delete(container.Path + PathHash(BookFullPath) + ".book");
                 filePercent[lastindex] = 0f;
                 container.Dispose();
             }
@@ -550,6 +566,7 @@ namespace ZuneTools
                     Loading.reading = false;
                     State = BookState.choose;
                     Buttons.back = true;
+                    return;
                 }
             }
 
@@ -662,7 +679,7 @@ namespace ZuneTools
                 case BookState.options:
                     if (padState.Buttons.Back == ButtonState.Pressed) { State = BookState.read; Buttons.back = true; }
 
-                    if (Buttons.right && padState.DPad.Right == ButtonState.Pressed) { if (index == (int)MenuChoice.percentscroll) { cur += Options.SkipStep; if (cur + 16 > total) cur = total - 16; NumLinesEnd = (int)cur + 16; NumLinesStart = NumLinesEnd - 16; } }
+                    if (Buttons.right && padState.DPad.Right == ButtonState.Pressed) { if (index == (int)MenuChoice.percentscroll) { cur += Options.SkipStep; if (cur + numlines > total) cur = total - numlines; NumLinesEnd = (int)cur + numlines; NumLinesStart = NumLinesEnd - numlines; } }
                     else if (!Buttons.right && padState.DPad.Right == ButtonState.Pressed)
                     {
                         if (index == (int)MenuChoice.fontsize) if (Options.FontSize < 3) Options.FontSize++;
@@ -673,7 +690,7 @@ namespace ZuneTools
                     }
                     else if (Buttons.right && padState.DPad.Right == ButtonState.Released) Buttons.right = false;
 
-                    if (Buttons.left && padState.DPad.Left == ButtonState.Pressed) { if (index == (int)MenuChoice.percentscroll)  { cur -= Options.SkipStep; if (cur < 0) cur = 0; NumLinesEnd = (int)cur + 16; NumLinesStart = NumLinesEnd - 16; } }
+                    if (Buttons.left && padState.DPad.Left == ButtonState.Pressed) { if (index == (int)MenuChoice.percentscroll)  { cur -= Options.SkipStep; if (cur < 0) cur = 0; NumLinesEnd = (int)cur + numlines; NumLinesStart = NumLinesEnd - numlines; } }
                     else if (!Buttons.left && padState.DPad.Left == ButtonState.Pressed)
                     {
                         if (index == (int)MenuChoice.fontsize) if (Options.FontSize > 0) Options.FontSize--;
@@ -823,11 +840,11 @@ namespace ZuneTools
                         else
                         {
                             if (index == l)
-                                if (filePercent[l] != 0) spriteBatch.DrawString(ScreenManager.Segoe12bold, "(" + Math.Round(filePercent[l] * 100, 1) + "%) " + fileName[l], new Vector2(160, i), ScreenManager.Settings.SelectColor, 0, ScreenManager.Segoe12bold.MeasureString("(" + Math.Round(filePercent[l] * 100, 1) + "%) " + fileName[l]) / 2, 1, SpriteEffects.None, 0);
+                                if (filePercent[l] != 0) spriteBatch.DrawString(ScreenManager.Segoe12bold, "(" + Math.Round(filePercent[l] * 100, 1) + "%) " + fileName[l], new Vector2(screenx + 120, screeny + i), ScreenManager.Settings.SelectColor, 0, ScreenManager.Segoe12bold.MeasureString("(" + Math.Round(filePercent[l] * 100, 1) + "%) " + fileName[l]) / 2, 1, SpriteEffects.None, 0);
                                 else spriteBatch.DrawString(ScreenManager.Segoe12bold, fileName[l], new Vector2(screenx + 120, screeny + i), ScreenManager.Settings.SelectColor, 0, ScreenManager.Segoe12bold.MeasureString(fileName[l]) / 2, 1, SpriteEffects.None, 0);
                             else
                                 if (index != l && i >= 40 && i < 275)
-                                    if (filePercent[l] != 0) spriteBatch.DrawString(ScreenManager.Segoe12, "(" + Math.Round(filePercent[l] * 100, 1) + "%) " + fileName[l], new Vector2(160, i), ScreenManager.Settings.MenuColor, 0, ScreenManager.Segoe12.MeasureString("(" + Math.Round(filePercent[l] * 100, 1) + "%) " + fileName[l]) / 2, 1, SpriteEffects.None, 0);
+                                    if (filePercent[l] != 0) spriteBatch.DrawString(ScreenManager.Segoe12, "(" + Math.Round(filePercent[l] * 100, 1) + "%) " + fileName[l], new Vector2(screenx + 120, screeny + i), ScreenManager.Settings.MenuColor, 0, ScreenManager.Segoe12.MeasureString("(" + Math.Round(filePercent[l] * 100, 1) + "%) " + fileName[l]) / 2, 1, SpriteEffects.None, 0);
                                     else spriteBatch.DrawString(ScreenManager.Segoe12, fileName[l], new Vector2(screenx + 120, screeny + i), ScreenManager.Settings.MenuColor, 0, ScreenManager.Segoe12.MeasureString(fileName[l]) / 2, 1, SpriteEffects.None, 0);
                         }
                     }

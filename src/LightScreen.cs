@@ -117,12 +117,11 @@ namespace ZuneTools
                     varheight += 12;
                 }
             }
-            // Holding B swaps in the screen height as width and width as height, which covers the
-            // screen in either orientation.
+            // Holding B sizes the light to the screen, which covers it in either orientation.
             if (input.B_Held)
             {
-                varwidth = ScreenManager.ScreenHeight;
-                varheight = ScreenManager.ScreenWidth;
+                varwidth = ScreenManager.ScreenWidth;
+                varheight = ScreenManager.ScreenHeight;
             }
             if (input.Back_Pressed)
             {

@@ -68,16 +68,17 @@ public sealed class Device : IDisposable
     /// <summary>
     /// Runs the program the README's way and returns what it printed.
     /// </summary>
-    public string Run(string script)
+    public string Run(string script, string programFolder = null)
     {
+        programFolder ??= ProgramFolder;
         var start = new ProcessStartInfo("dotnet")
         {
-            ArgumentList = { System.IO.Path.Combine(ProgramFolder, "ZuneTools.dll") },
+            ArgumentList = { System.IO.Path.Combine(programFolder, "ZuneTools.dll") },
             RedirectStandardInput = true,
             RedirectStandardOutput = true,
             RedirectStandardError = true,
             UseShellExecute = false,
-            WorkingDirectory = ProgramFolder,
+            WorkingDirectory = programFolder,
         };
         start.Environment["ZUNE_DEVICE"] = Path;
         using var process = Process.Start(start)!;
@@ -87,6 +88,28 @@ public sealed class Device : IDisposable
         process.StandardInput.Close();
         if (!process.WaitForExit(60000)) { process.Kill(true); throw new TimeoutException(output.Result); }
         return output.Result;
+    }
+
+    /// <summary>
+    /// A copy of the program in this device's folder, with these books (relative path, text)
+    /// under its Content/Textfiles/BookReader.
+    /// </summary>
+    public string ProgramWithBooks(params (string Path, string Text)[] books)
+    {
+        string folder = PathOf("program");
+        foreach (string file in Directory.GetFiles(ProgramFolder, "*", SearchOption.AllDirectories))
+        {
+            string copy = System.IO.Path.Combine(folder, System.IO.Path.GetRelativePath(ProgramFolder, file));
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(copy)!);
+            File.Copy(file, copy);
+        }
+        foreach (var book in books)
+        {
+            string path = System.IO.Path.Combine(folder, "Content/Textfiles/BookReader", book.Path);
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path)!);
+            File.WriteAllText(path, book.Text);
+        }
+        return folder;
     }
 
     /// <summary>

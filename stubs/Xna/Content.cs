@@ -153,7 +153,7 @@ namespace Microsoft.Xna.Framework.Storage
 
     public class StorageContainer : IDisposable
     {
-        internal StorageContainer(string path) { Path = path; }
+        internal StorageContainer(string path) { Path = path + System.IO.Path.DirectorySeparatorChar; }
 
         /// <summary>
         /// The folder of the running program, where the build copies Content/.

@@ -100,6 +100,8 @@ namespace ZuneTools
 
         void instMenuEntrySelected(object sender, System.EventArgs e)
         {
+            // The instructions are laid out in portrait.
+            ScreenManager.IsRotated = false;
             LoadingScreen.Load(this.ScreenManager, true, new BackgroundScreen(), new CIMenuScreen());
 
         }

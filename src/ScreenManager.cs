@@ -116,7 +116,7 @@ namespace ZuneTools {
         bool holdtriggered = false;
 
         public bool playing = false;
-        public int playingSongIndex;
+        public int playingSongIndex = -1;
         public int selectedCatIndex;
         public int selectedCat2Index;
 
@@ -128,7 +128,7 @@ namespace ZuneTools {
         public static bool solitairesound = false;
         public static bool solitairetimer = false;
         public static int solitairescore = 0;
-        public static int solitairebgindex = 0;
+        public static int solitairebgindex = 7;
         public static int solitairecumscore = 0;
         public static Microsoft.Xna.Framework.Graphics.Color solitairebgcolor;
         public static bool solitaireoptionsloaded = false;

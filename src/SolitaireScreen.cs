@@ -21,7 +21,7 @@ namespace ZuneTools
     internal class SolitaireScreen : GameScreen
     {
         // Declare some basic variables/objects
-        Rectangle worldBounds = new Rectangle(0, 0, 240, 320);
+        Rectangle worldBounds = new Rectangle(0, 0, 320, 240);
 
         Player cursor;
         SelectedCard SelCard = new SelectedCard();
@@ -159,6 +159,9 @@ namespace ZuneTools
             screenManager.IsRotated = true;
 
             screenManager.solitaireState = SolitaireState.Playing;
+            // Options changed before this game are already in force, so none asks for a redeal.
+            screenManager.changecolor = screenManager.changedraw = screenManager.changemove = screenManager.changescore =
+                screenManager.changesound = screenManager.changestyle = screenManager.changetimer = false;
 
             if (cursor.Velocity != new Vector2(0, 0))
                 queueDraw = true;
@@ -196,9 +199,9 @@ namespace ZuneTools
             {
                 if (!SelCard.active)
                 {
-                    // Only a face-up top card can be sent. A fixed-mode cursor on a foundation
-                    // (Pos above 8) sends nothing.
-                    if (!intToDeck(deck)[deckMod.getTopCard(intToDeck(deck)).index].visible || cursor.Pos > 8) 
+                    // Only a face-up top card can be sent, and nothing is sent from a foundation
+                    // (above 8).
+                    if (!intToDeck(deck)[deckMod.getTopCard(intToDeck(deck)).index].visible || deck > 8) 
                         return false;
                     
                     // Picks the top card up as if the player had selected it; pile=false forces a
@@ -223,9 +226,12 @@ namespace ZuneTools
                     // return stops the repeat loop from spinning on this pile.
                     if (SelCard.active) 
                     {
+                        // Muted while it goes back, then the sounds are as they were.
+                        bool sending = sendAll;
                         sendAll = true;
                         
                         cardsBack(deck);
+                        sendAll = sending;
                         return false;
                     }
                     else return true;
@@ -293,7 +299,7 @@ namespace ZuneTools
                     // multi-card run is held.
                     selnum = 0;
 
-                    for (; selnum < deck.Length; selnum++)
+                    for (; selected + selnum < deck.Length; selnum++)
                     {
                         if (deck[selected + selnum].value == 0) 
                             break;
@@ -417,6 +423,10 @@ namespace ZuneTools
         /// </summary>
         private bool checkWin()
         {
+            // The last card still held is not on a foundation yet.
+            if (SelCard.active)
+                return false;
+
             for (int x = 0; x < 9; x++)
                 if (!isDeckEmpty(intToDeck(x)))
                     return false;
@@ -549,8 +559,9 @@ namespace ZuneTools
             SelCard.active = false;
 
             // Moving the last face-up card off a pile turns the next one up, for +5 outside Vegas.
-            // For a card put back on its own pile, the top card is already face up.
-            if (!deckMod.getTopCard(intToDeck(SelCard.oripos)).visible)
+            // For a card put back on its own pile, the top card is already face up, and a pile
+            // left empty has nothing to turn.
+            if (!deckMod.getTopCard(intToDeck(SelCard.oripos)).visible && deckMod.getTopCard(intToDeck(SelCard.oripos)).value != 0)
             {
                 if (ScreenManager.solitairescore != 2)
                     addScore(5);
@@ -573,6 +584,7 @@ namespace ZuneTools
             LoadTimer();
             ScreenManager.solitairemove = LoadMove();
             ScreenManager.solitairescore = LoadScore();
+            ScreenManager.solitairedraw3 = LoadDraw();
 
             // -1000 means no carried Vegas balance.
             if (ScreenManager.solitairecumscore != -1000)
@@ -582,8 +594,9 @@ namespace ZuneTools
         }
 
         /// <summary>
-        /// This option is kept in its own container ("ZuneSolitaire"), not in the ZuneSolitaire
-        /// folder of the "ZuneTools" container that the other options use.
+        /// Every option is read from the "ZuneSolitaire" container, where the options screen
+        /// writes them. The colour index is turned into the table colour as the options screen
+        /// does.
         /// </summary>
         private void LoadColor()
         {
@@ -619,21 +632,22 @@ namespace ZuneTools
 
                 container.Dispose();
             }
+            new SolitaireSettings(ScreenManager).updateColor();
         }
 
         private void LoadStyle()
         {
             if (device != null)
             {
-                StorageContainer container = device.OpenContainer("ZuneTools");
+                StorageContainer container = device.OpenContainer("ZuneSolitaire");
 
-                if (File.Exists(Path.Combine(container.Path, "ZuneSolitaire/style.txt")))
+                if (File.Exists(Path.Combine(container.Path, "style.txt")))
                 {
                     StreamReader FileReader = null;
 
                     try
                     {
-                        FileReader = new StreamReader((Path.Combine(container.Path, "ZuneSolitaire/style.txt")));
+                        FileReader = new StreamReader((Path.Combine(container.Path, "style.txt")));
 
                         ScreenManager.solitairegamestyle = Int32.Parse(FileReader.ReadToEnd());
                     }
@@ -661,15 +675,15 @@ namespace ZuneTools
         {
             if (device != null)
             {
-                StorageContainer container = device.OpenContainer("ZuneTools");
+                StorageContainer container = device.OpenContainer("ZuneSolitaire");
 
-                if (File.Exists(Path.Combine(container.Path, "ZuneSolitaire/sound.txt")))
+                if (File.Exists(Path.Combine(container.Path, "sound.txt")))
                 {
                     StreamReader FileReader = null;
 
                     try
                     {
-                        FileReader = new StreamReader((Path.Combine(container.Path, "ZuneSolitaire/sound.txt")));
+                        FileReader = new StreamReader((Path.Combine(container.Path, "sound.txt")));
 
                         ScreenManager.solitairesound = Boolean.Parse(FileReader.ReadToEnd());
                     }
@@ -703,15 +717,15 @@ namespace ZuneTools
 
             if (device != null)
             {
-                StorageContainer container = device.OpenContainer("ZuneTools");
+                StorageContainer container = device.OpenContainer("ZuneSolitaire");
 
-                if (File.Exists(Path.Combine(container.Path, "ZuneSolitaire/score.txt")))
+                if (File.Exists(Path.Combine(container.Path, "score.txt")))
                 {
                     StreamReader FileReader = null;
 
                     try
                     {
-                        FileReader = new StreamReader((Path.Combine(container.Path, "ZuneSolitaire/score.txt")));
+                        FileReader = new StreamReader((Path.Combine(container.Path, "score.txt")));
 
                         score = Int32.Parse(FileReader.ReadToEnd());
                     }
@@ -742,15 +756,15 @@ namespace ZuneTools
         {
             if (device != null)
             {
-                StorageContainer container = device.OpenContainer("ZuneTools");
+                StorageContainer container = device.OpenContainer("ZuneSolitaire");
 
-                if (File.Exists(Path.Combine(container.Path, "ZuneSolitaire/timer.txt")))
+                if (File.Exists(Path.Combine(container.Path, "timer.txt")))
                 {
                     StreamReader FileReader = null;
 
                     try
                     {
-                        FileReader = new StreamReader((Path.Combine(container.Path, "ZuneSolitaire/timer.txt")));
+                        FileReader = new StreamReader((Path.Combine(container.Path, "timer.txt")));
 
                         ScreenManager.solitairetimer = Boolean.Parse(FileReader.ReadToEnd());
                     }
@@ -780,15 +794,15 @@ namespace ZuneTools
 
             if (device != null)
             {
-                StorageContainer container = device.OpenContainer("ZuneTools");
+                StorageContainer container = device.OpenContainer("ZuneSolitaire");
 
-                if (File.Exists(Path.Combine(container.Path, "ZuneSolitaire/draw.txt")))
+                if (File.Exists(Path.Combine(container.Path, "draw.txt")))
                 {
                     StreamReader FileReader = null;
 
                     try
                     {
-                        FileReader = new StreamReader((Path.Combine(container.Path, "ZuneSolitaire/draw.txt")));
+                        FileReader = new StreamReader((Path.Combine(container.Path, "draw.txt")));
 
                         draw = Boolean.Parse(FileReader.ReadToEnd());
                     }
@@ -820,15 +834,15 @@ namespace ZuneTools
 
             if (device != null)
             {
-                StorageContainer container = device.OpenContainer("ZuneTools");
+                StorageContainer container = device.OpenContainer("ZuneSolitaire");
 
-                if (File.Exists(Path.Combine(container.Path, "ZuneSolitaire/move.txt")))
+                if (File.Exists(Path.Combine(container.Path, "move.txt")))
                 {
                     StreamReader FileReader = null;
 
                     try
                     {
-                        FileReader = new StreamReader((Path.Combine(container.Path, "ZuneSolitaire/move.txt")));
+                        FileReader = new StreamReader((Path.Combine(container.Path, "move.txt")));
 
                         move = Boolean.Parse(FileReader.ReadToEnd());
                     }
@@ -1070,7 +1084,7 @@ namespace ZuneTools
                     else if (timer - lasttimer[4] > 2)
                     {
                         // Steps up by 0.1 and snaps to 1 at the top of the range.
-                        if (MediaPlayer.Volume < 5.9)
+                        if (MediaPlayer.Volume < 0.9)
                             MediaPlayer.Volume += 0.1f;
                         else MediaPlayer.Volume = 1;
 
@@ -1087,7 +1101,8 @@ namespace ZuneTools
             // The first A press selects and starts a one-second window. A second A press within
             // that window auto-sends the current pile to a foundation, and a card still held
             // afterwards is returned. Pressing on the stock always counts as a first press.
-            if (input.A_Pressed)
+            // After a win A deals the next game, below.
+            if (input.A_Pressed && !win)
             {
                 if (lasttimer[5] == 0 || getSelDeck() == 0)
                 {
@@ -1155,8 +1170,9 @@ namespace ZuneTools
                 }
             }
 
-            // Back (HoldTriggered) pauses. After a win, Back or A deals a new game instead. Before
-            // pausing, the Vegas balance is saved so that it survives the pause menu.
+            // Coming back from the system guide (HoldTriggered) pauses. After a win, that or A deals a
+            // new game instead. Before pausing, the Vegas balance is saved so that it survives the
+            // pause menu.
             if (ScreenManager.HoldTriggered || (input.A_Pressed && win))
             {
                 if (win)
@@ -1588,7 +1604,7 @@ namespace ZuneTools
 
                 // The device screen is rotated, so D-pad directions map to swapped axes: Down
                 // moves the cursor right (+X), Right moves it up (-Y) and Left moves it down (+Y).
-                if (input.Left_Pressed || input.Left_Swiped)
+                if (input.CurrentGamePadStates[0].DPad.Up == ButtonState.Pressed || input.Left_Swiped)
                     cursor.Velocity.X += -1;
                 if (input.CurrentGamePadStates[0].DPad.Down == ButtonState.Pressed)
                     cursor.Velocity.X += +1;
@@ -1675,6 +1691,7 @@ namespace ZuneTools
             if (!otherScreenHasFocus)
                 if (resumeFromPause)
                 {
+                    ScreenManager.solitaireState = SolitaireState.Playing;
                     if (ScreenManager.changedraw)
                         restart();
                     if (ScreenManager.changescore)
@@ -1695,9 +1712,7 @@ namespace ZuneTools
                     ScreenManager.changetimer = resumeFromPause = false;
                 }
 
-            if (win) return;
-
-            if (IsActive)
+            if (IsActive && !win)
             {
                 timer += elapsed;
                 if (ScreenManager.solitairemove) updateCursorFreePosition(elapsed);
@@ -2152,7 +2167,7 @@ namespace ZuneTools
                 if (!SelPile[1].active)
                     this.ScreenManager.SpriteBatch.Draw(cardCurrentTexture[SelCard.index], new Vector2(SelCard.Position.X, SelCard.Position.Y), Color.White);
 
-            for (int x = 0; x < 12; x++) 
+            for (int x = 0; x < 13; x++) 
                 if (SelPile[x].active) 
                     this.ScreenManager.SpriteBatch.Draw(cardCurrentTexture[SelPile[x].index], new Vector2(SelPile[x].Position.X, SelPile[x].Position.Y), Color.White);
         }
@@ -2220,7 +2235,7 @@ namespace ZuneTools
                 screen.ExitScreen();
             }
 
-            this.ScreenManager.AddScreen(this);
+            this.ScreenManager.AddScreen(new SolitaireScreen(this.ScreenManager));
         }
 
         /// <summary>

@@ -290,7 +290,7 @@ namespace ZuneTools
             updateColor();
         }
 
-        void updateColor()
+        internal void updateColor()
         {
             // The index wraps through 1..17 in both directions, e.g. 0 becomes 17 and 18 becomes
             // 1. ColorOptionLeft and ColorOptionRight rely on this clamp and never check bounds
@@ -446,7 +446,7 @@ namespace ZuneTools
                 file.Flush(); file.Close();
                 container.Dispose();
             }
-            ScreenManager.changescore = true;
+            ScreenManager.changesound = true;
         }
 
         private void SaveScore()
@@ -741,6 +741,7 @@ namespace ZuneTools
                 oriscore = ScreenManager.solitairescore;
                 oritimer = ScreenManager.solitairetimer;
                 oricumscore = ScreenManager.solitairecumscore;
+                showscorestart = ScreenManager.solitairescore;
 
                 updateStyle();
                 updateColor();

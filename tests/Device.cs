@@ -113,8 +113,69 @@ public sealed class Device : IDisposable
     }
 
     /// <summary>
+    /// Starts the program and keeps it running, so that a test can choose its next commands
+    /// from what the last screen showed.
+    /// </summary>
+    public Session Start() => new Session(this);
+
+    public sealed class Session : IDisposable
+    {
+        readonly Process process;
+
+        public Session(Device device)
+        {
+            var start = new ProcessStartInfo("dotnet")
+            {
+                ArgumentList = { System.IO.Path.Combine(ProgramFolder, "ZuneTools.dll") },
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+                WorkingDirectory = ProgramFolder,
+            };
+            start.Environment["ZUNE_DEVICE"] = device.Path;
+            process = Process.Start(start)!;
+        }
+
+        /// <summary>
+        /// Sends the commands, then a `screen`, and returns that screen.
+        /// </summary>
+        public string Screen(string commands)
+        {
+            process.StandardInput.Write((commands + "; screen").Replace("; ", "\n") + "\n");
+            process.StandardInput.Flush();
+            var screen = new StringBuilder();
+            string line;
+            while ((line = process.StandardOutput.ReadLine()) != null && !line.StartsWith("--- screen")) { }
+            while ((line = process.StandardOutput.ReadLine()) != null && line != "---")
+                screen.Append(line).Append('\n');
+            return screen.ToString();
+        }
+
+        public void Dispose()
+        {
+            process.StandardInput.Close();
+            if (!process.WaitForExit(30000)) process.Kill(true);
+            process.Dispose();
+        }
+    }
+
+    /// <summary>
     /// The screens that a run printed, in order.
     /// </summary>
     public static List<string> Screens(string output) =>
         output.Split("--- screen").Skip(1).Select(s => s.Substring(s.IndexOf('\n') + 1)).ToList();
+}
+
+/// <summary>
+/// One frame of the host stand-in, run in the test's own process.
+/// </summary>
+static class Stand
+{
+    public static List<string> Frame(Action draw)
+    {
+        Microsoft.Xna.Framework.Host.BeginFrame();
+        draw();
+        Microsoft.Xna.Framework.Host.EndFrame();
+        return Microsoft.Xna.Framework.Host.LastFrame;
+    }
 }

@@ -62,6 +62,7 @@ namespace Repeater_sysaRen_Mod
         {
             if (mySpriteBatch == null)
                 mySpriteBatch = spriteBatch;
+            myPosition = position;
 
             if (isPressed)
             {
@@ -84,6 +85,7 @@ namespace Repeater_sysaRen_Mod
         {
             if (mySpriteBatch == null)
                 mySpriteBatch = spriteBatch;
+            myPosition = position;
 
             if (isPressed)
             {

@@ -5,8 +5,12 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using Microsoft.Xna.Framework.Input;
+
+// The program's tests read what a frame recorded.
+[assembly: InternalsVisibleTo("ZuneTools.Tests")]
 
 namespace Microsoft.Xna.Framework
 {
@@ -196,6 +200,8 @@ namespace Microsoft.Xna.Framework
             last = current;
             lastFrameNumber = frameNumber;
         }
+
+        internal static List<string> LastFrame { get { return last; } }
 
         public static void Record(string line)
         {

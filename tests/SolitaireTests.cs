@@ -1,0 +1,184 @@
+using System.Text.RegularExpressions;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Repeater_sysaRen_Mod;
+
+namespace ZuneTools.Tests;
+
+/// <summary>
+/// Issue: the Games menu and Solitaire.
+/// </summary>
+public class SolitaireTests
+{
+    const string Deal = "wait 20; up; up; up; up; up; a; wait 20; a; wait 90";
+
+    record Card(string Name, int X, int Y)
+    {
+        public int Rank => int.Parse(Regex.Match(Name, "\\d+").Value);
+        public bool Red => Name.StartsWith("heart") || Name.StartsWith("diamond");
+        public bool FaceUp => Name != "back" && Name != "blank";
+    }
+
+    static List<Card> Cards(string screen) => Regex.Matches(screen, @"^\[Sprites/Solitaire/Custom Cards/(\w+)\] (-?\d+),(-?\d+)$", RegexOptions.Multiline)
+        .Select(m => new Card(m.Groups[1].Value, int.Parse(m.Groups[2].Value), int.Parse(m.Groups[3].Value))).ToList();
+
+    /// <summary>
+    /// The cards of a tableau pile (0 to 6), bottom first.
+    /// </summary>
+    static List<Card> Pile(string screen, int pile) => Cards(screen).Where(c => c.X == 5 + 45 * pile && c.Y >= 70).ToList();
+
+    [Fact]
+    public void TheDealLaysSevenPilesWithOnlyTheTopCardFaceUp()
+    {
+        using var device = new Device();
+        string screen = Device.Screens(device.Run(Deal + "; screen"))[0];
+        for (int pile = 0; pile < 7; pile++)
+        {
+            var cards = Pile(screen, pile);
+            Assert.Equal(pile + 1, cards.Count);
+            Assert.All(cards.Take(pile), c => Assert.Equal("back", c.Name));
+            Assert.True(cards.Last().FaceUp);
+        }
+        Assert.Contains("[Sprites/Solitaire/Custom Cards/back] 5,10", screen);
+        Assert.Contains("\"Score: 0\" 245,220", screen);
+        Assert.Contains("[render target] 40,40", screen);
+    }
+
+    [Fact]
+    public void TheStockTurnsOneCardAtATimeAndTurnsBackWhenEmpty()
+    {
+        using var device = new Device();
+        using var game = device.Start();
+        game.Screen(Deal);
+        var turned = new List<string>();
+        for (int i = 0; i < 24; i++)
+            turned.Add(Cards(game.Screen("a; wait 2")).Single(c => c.X == 50 && c.Y == 10).Name);
+        Assert.Equal(24, turned.Distinct().Count());
+        string empty = game.Screen("wait 2");
+        Assert.Contains("[Sprites/Solitaire/Custom Cards/blank] 5,10", empty);
+        string back = game.Screen("a; wait 2");
+        Assert.Contains("[Sprites/Solitaire/Custom Cards/back] 5,10", back);
+        Assert.Equal(turned[0], Cards(game.Screen("a; wait 2")).Single(c => c.X == 50 && c.Y == 10).Name);
+    }
+
+    /// <summary>
+    /// Deals until a tableau top card can go on another, moves it there and checks the piles.
+    /// </summary>
+    [Fact]
+    public void ACardMovesOnlyWhereKlondikeAllowsAndTheCardBelowTurnsUp()
+    {
+        using var device = new Device();
+        for (int attempt = 0; attempt < 40; attempt++)
+        {
+            using var game = device.Start();
+            string screen = game.Screen(Deal);
+            var tops = Enumerable.Range(0, 7).Select(p => Pile(screen, p).Last()).ToList();
+            var move = (from lifted in Enumerable.Range(1, 6) from onto in Enumerable.Range(0, 7)
+                        where tops[lifted].Rank == tops[onto].Rank - 1 && tops[lifted].Red != tops[onto].Red
+                        select (source: lifted, target: onto)).FirstOrDefault();
+            if (move == default) continue;
+            int wrong = Enumerable.Range(0, 7).First(p => p != move.source && p != move.target);
+
+            // Lifted and offered to a pile that does not take it, the card goes back.
+            string steps = "right; " + string.Concat(Enumerable.Repeat("down; ", move.source)) + "a; "
+                + string.Concat(Enumerable.Repeat("down; ", (wrong - move.source + 7) % 7)) + "a; wait 2";
+            screen = game.Screen(steps);
+            Assert.Equal(tops[move.source], Pile(screen, move.source).Last());
+
+            steps = string.Concat(Enumerable.Repeat("down; ", (move.source - wrong + 7) % 7)) + "a; "
+                + string.Concat(Enumerable.Repeat("down; ", (move.target - move.source + 7) % 7)) + "a; wait 2";
+            screen = game.Screen(steps);
+            var pileTo = Pile(screen, move.target);
+            Assert.Equal(tops[move.source].Name, pileTo.Last().Name);
+            Assert.Equal(tops[move.target].Name, pileTo[^2].Name);
+            var source = Pile(screen, move.source);
+            Assert.Equal(move.source, source.Count);
+            Assert.True(source.Last().FaceUp);
+            return;
+        }
+        Assert.Fail("no deal offered a move");
+    }
+
+    [Fact]
+    public void SendingFromTheStockPlaysEveryAceToTheFoundations()
+    {
+        using var device = new Device();
+        for (int attempt = 0; attempt < 40; attempt++)
+        {
+            using var game = device.Start();
+            string screen = game.Screen(Deal);
+            var aces = Enumerable.Range(0, 7).Select(p => Pile(screen, p).Last()).Where(c => c.Rank == 1).ToList();
+            if (aces.Count == 0) continue;
+            screen = game.Screen("b; wait 2");
+            var foundations = Cards(screen).Where(c => c.Y == 10 && c.X >= 140).Select(c => c.Name).ToList();
+            Assert.All(aces, ace => Assert.Contains(ace.Name, foundations));
+            Assert.DoesNotContain(Enumerable.Range(0, 7).SelectMany(p => Pile(screen, p)), c => c.FaceUp && c.Rank == 1);
+            return;
+        }
+        Assert.Fail("no deal showed an ace");
+    }
+
+    [Fact]
+    public void TheGuidePausesTheGameAndThePauseMenuLeadsOn()
+    {
+        using var device = new Device();
+        var screens = Device.Screens(device.Run(Deal + "; guide; wait 5; back; wait 20; screen; a; wait 20; screen; "
+            + "guide; wait 3; back; wait 20; up; up; a; wait 40; screen; back; wait 40; screen; "
+            + "back; wait 40; up; up; up; up; up; a; wait 20; a; wait 90; guide; wait 3; back; wait 20; up; a; wait 60; screen"));
+        Assert.Contains("\"Paused\"", screens[0]);
+        Assert.Contains("\"Go Back to Menu\"", screens[0]);
+        Assert.DoesNotContain("Paused", screens[1]);
+        Assert.Contains("\"Score: 0\" 245,220", screens[1]);
+        Assert.Contains("\"Credits and Instructions\"", screens[2]);
+        Assert.Contains("[render target] 0,0", screens[2]);
+        Assert.Contains("Global Settings:", screens[3]);
+        Assert.Contains("Welcome, Bob Dole!", screens[4]);
+        Assert.Contains("[render target] 0,0", screens[4]);
+    }
+
+    [Fact]
+    public void OptionsAreSavedAndTheNextGameUsesThem()
+    {
+        using var device = new Device();
+        device.Settings(s => s.Settings_GameSetVisible = true);
+        // Solitaire options: score to Vegas, time on, draw three, then Done.
+        var screens = Device.Screens(device.Run("wait 20; up; up; a; wait 20; " + string.Concat(Enumerable.Repeat("down; ", 13)) + "a; wait 30; "
+            + "down; down; down; left; down; right; down; down; right; down; down; down; a; wait 30; screen"));
+        screens = Device.Screens(device.Run(Deal + "; screen; a; wait 2; screen"));
+        Assert.Contains("\"Balance: ($52)\"", screens[0]);
+        Assert.Contains("\"Time: ", screens[0]);
+        // Draw three fans three cards on the waste.
+        Assert.Equal(3, Cards(screens[1]).Count(c => c.Y == 10 && c.X >= 50 && c.X <= 80 && c.FaceUp));
+    }
+
+    [Fact]
+    public void HoldingAPausesAndResumesTheMusic()
+    {
+        using var device = new Device();
+        device.Songs("Song One|Artist A|Album X|Rock|3:00|1");
+        // Plays the library from the blade, then holds A in the game, leaves it and opens Now Playing.
+        const string play = "wait 20; a; wait 50; a; down; a; down; a; back; back; wait 5; back; wait 30; up; up; up; up; up; a; wait 20; a; wait 90; ";
+        const string leave = "guide; wait 3; back; wait 20; up; a; wait 40; a; wait 60; screen; wait 60; screen";
+        var screens = Device.Screens(device.Run(play + "hold a 100; " + leave));
+        string Clock(string screen) => Regex.Match(screen, "\"(\\d\\d:\\d\\d) -- ").Groups[1].Value;
+        Assert.Equal(Clock(screens[0]), Clock(screens[1]));
+        screens = Device.Screens(device.Run(play + "hold a 100; hold a 100; " + leave));
+        Assert.NotEqual(Clock(screens[0]), Clock(screens[1]));
+    }
+
+    [Fact]
+    public void ARepeaterPadSoundsOncePerPressAndDrawsOnlyWhilePressed()
+    {
+        RepeaterButton.Sound = new ContentManager(null, "Content").Load<SoundEffect>("Sounds/select");
+        var batch = new SpriteBatch(new GraphicsDevice(240, 320));
+        var pad = new RepeaterButton(new Texture2D("pad", 40, 40), 0.5f);
+        var drawn = Stand.Frame(() => pad.Draw(batch, new Vector2(30, 60)));
+        Assert.Empty(drawn);
+        drawn = Stand.Frame(() => { pad.Press(true); pad.Press(true); pad.Draw(batch, new Vector2(30, 60)); });
+        Assert.Equal(new[] { "(sound Sounds/select)", "[pad] 30,60" }, drawn);
+        pad.Release();
+        Assert.Empty(Stand.Frame(() => pad.Draw(batch, new Vector2(30, 60))));
+    }
+}

@@ -218,14 +218,15 @@ namespace ZuneTools
         #region Solitaire
 
         /// <summary>
-        /// True while any button or direction is down.
+        /// True while any button or direction other than A is down; A alone leaves open the
+        /// window in which a second A press counts as a double press.
         /// </summary>
         public bool Pressed
         {
             get
             {
                 foreach (Buttons button in watched)
-                    if (IsDown(button)) return true;
+                    if (button != Buttons.A && IsDown(button)) return true;
                 return false;
             }
         }

@@ -13,6 +13,11 @@ public sealed class Device : IDisposable
 {
     public string Path { get; } = Directory.CreateTempSubdirectory("zune").FullName;
 
+    /// <summary>
+    /// More environment variables for the program's runs.
+    /// </summary>
+    public Dictionary<string, string> Variables { get; } = new();
+
     public static string ProgramFolder => typeof(Device).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>()
         .First(a => a.Key == "ProgramFolder").Value!;
 
@@ -81,6 +86,7 @@ public sealed class Device : IDisposable
             WorkingDirectory = programFolder,
         };
         start.Environment["ZUNE_DEVICE"] = Path;
+        foreach (var variable in Variables) start.Environment[variable.Key] = variable.Value;
         using var process = Process.Start(start)!;
         var error = process.StandardError.ReadToEndAsync();
         var output = process.StandardOutput.ReadToEndAsync();

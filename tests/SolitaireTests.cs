@@ -112,12 +112,31 @@ public class SolitaireTests
             var aces = Enumerable.Range(0, 7).Select(p => Pile(screen, p).Last()).Where(c => c.Rank == 1).ToList();
             if (aces.Count == 0) continue;
             screen = game.Screen("b; wait 2");
-            var foundations = Cards(screen).Where(c => c.Y == 10 && c.X >= 140).Select(c => c.Name).ToList();
-            Assert.All(aces, ace => Assert.Contains(ace.Name, foundations));
+            // A foundation shows its top card, which is of the ace's suit.
+            var foundations = Cards(screen).Where(c => c.Y == 10 && c.X >= 140 && c.FaceUp).Select(c => Regex.Replace(c.Name, "\\d", "")).ToList();
+            Assert.All(aces, ace => Assert.Contains(Regex.Replace(ace.Name, "\\d", ""), foundations));
             Assert.DoesNotContain(Enumerable.Range(0, 7).SelectMany(p => Pile(screen, p)), c => c.FaceUp && c.Rank == 1);
             return;
         }
         Assert.Fail("no deal showed an ace");
+    }
+
+    /// <summary>
+    /// The moves of a game won on the deal of seed 26, found by playing it from its screens.
+    /// </summary>
+    [Fact]
+    public void AWonGameSaysSoAndADealsAFreshOne()
+    {
+        using var device = new Device();
+        device.Variables["DECKLIB_SEED"] = "26";
+        string moves = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", "solitaire-win-seed26.txt"));
+        var screens = Device.Screens(device.Run(moves + "\nwait 5; screen; a; wait 60; screen"));
+        Assert.Contains("\"You win!\"", screens[0]);
+        Assert.Contains("\"Your time: ", screens[0]);
+        Assert.Equal(4, Cards(screens[0]).Count(c => c.Y == 10 && c.X >= 140 && c.Rank == 13));
+        Assert.DoesNotContain("You win!", screens[1]);
+        for (int pile = 0; pile < 7; pile++)
+            Assert.Equal(pile + 1, Pile(screens[1], pile).Count);
     }
 
     [Fact]
@@ -166,6 +185,34 @@ public class SolitaireTests
         Assert.Equal(Clock(screens[0]), Clock(screens[1]));
         screens = Device.Screens(device.Run(play + "hold a 100; hold a 100; " + leave));
         Assert.NotEqual(Clock(screens[0]), Clock(screens[1]));
+    }
+
+    [Fact]
+    public void ASecondAWithinASecondSendsTheCardToAFoundation()
+    {
+        using var device = new Device();
+        // This deal has the ace of spades on the third pile.
+        device.Variables["DECKLIB_SEED"] = "5";
+        var screens = Device.Screens(device.Run(Deal + "; right; down; down; a; wait 40; a; wait 2; screen; a; a; wait 2; screen"));
+        Assert.Equal("spade1", Pile(screens[0], 2).Last().Name);
+        Assert.Contains("[Sprites/Solitaire/Custom Cards/spade1] 140,10", screens[1]);
+        Assert.NotEqual("spade1", Pile(screens[1], 2).Last().Name);
+    }
+
+    [Fact]
+    public void TheGamePlaysTheNextSongOfTheChosenList()
+    {
+        using var device = new Device();
+        device.Songs("Song One|Artist A|Album X|Rock|0:02|1", "Song Two|Artist B|Album Y|Pop|2:00|2", "Song Three|Artist A|Album X|Rock|3:00|3",
+            "Song Four|Artist A|Album X|Rock|3:00|4");
+        device.Settings(s => s.MusicEngineNumber = 3);
+        // Artists, Artist A, Song One; then the game, and later Now Playing.
+        const string play = "wait 20; down; a; wait 20; a; wait 20; a; wait 20; a; wait 5; back; wait 20; back; wait 20; back; wait 20; "
+            + "up; up; up; up; up; up; a; wait 20; a; wait 90; ";
+        const string nowPlaying = "guide; wait 3; back; wait 20; up; a; wait 40; a; wait 60; screen";
+        Assert.Contains("\"Song Three\"", Device.Screens(device.Run(play + "wait 60; " + nowPlaying))[0]);
+        // Holding right goes on to the next song as well.
+        Assert.Contains("\"Song Four\"", Device.Screens(device.Run(play + "wait 60; hold right 100; " + nowPlaying))[0]);
     }
 
     [Fact]

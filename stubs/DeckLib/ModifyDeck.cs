@@ -1,5 +1,6 @@
 // Replacement for the DeckLib card library that the solitaire game uses, written from the game's
 // calls. A pile is an array of cards filled from slot 1 upwards; a card of value 0 is an empty slot.
+// DECKLIB_SEED, when set, seeds the shuffle, so that a run deals the same games again.
 using System;
 using Microsoft.Xna.Framework;
 
@@ -7,7 +8,8 @@ namespace DeckLib
 {
     public class ModifyDeck
     {
-        static readonly Random random = new Random();
+        static readonly Random random = Environment.GetEnvironmentVariable("DECKLIB_SEED") == null
+            ? new Random() : new Random(int.Parse(Environment.GetEnvironmentVariable("DECKLIB_SEED")));
 
         /// <summary>
         /// One card: value 1..52 (hearts 1-13, diamonds 14-26, clubs 27-39, spades 40-52), face the

@@ -1715,6 +1715,9 @@ namespace ZuneTools
             if (IsActive && !win)
             {
                 timer += elapsed;
+                // draw3status can go below 0 when more cards are lifted from the waste than the fan
+                // showed, in either movement mode.
+                if (draw3status < 0) draw3status = 0;
                 if (ScreenManager.solitairemove) updateCursorFreePosition(elapsed);
                 else updateCursorFixedPosition();
             }
@@ -1765,10 +1768,6 @@ namespace ZuneTools
         /// </summary>
         private void updateCursorFixedPosition()
         {
-            // draw3status can go below 0 when more cards are lifted from the waste than the fan
-            // showed.
-            if (draw3status < 0) draw3status = 0;
-
             switch (cursor.Pos)
             {
                 case 0:

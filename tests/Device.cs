@@ -71,24 +71,29 @@ public sealed class Device : IDisposable
     }
 
     /// <summary>
-    /// Runs the program the README's way and returns what it printed.
+    /// Starts the program the README's way on this device, with its input and output redirected.
     /// </summary>
-    public string Run(string script, string programFolder = null)
+    Process Launch(string programFolder)
     {
-        programFolder ??= ProgramFolder;
         var start = new ProcessStartInfo("dotnet")
         {
             ArgumentList = { System.IO.Path.Combine(programFolder, "ZuneTools.dll") },
             RedirectStandardInput = true,
             RedirectStandardOutput = true,
-            RedirectStandardError = true,
             UseShellExecute = false,
             WorkingDirectory = programFolder,
         };
         start.Environment["ZUNE_DEVICE"] = Path;
         foreach (var variable in Variables) start.Environment[variable.Key] = variable.Value;
-        using var process = Process.Start(start)!;
-        var error = process.StandardError.ReadToEndAsync();
+        return Process.Start(start)!;
+    }
+
+    /// <summary>
+    /// Runs the program with the script on its input and returns what it printed.
+    /// </summary>
+    public string Run(string script, string programFolder = null)
+    {
+        using var process = Launch(programFolder ?? ProgramFolder);
         var output = process.StandardOutput.ReadToEndAsync();
         process.StandardInput.Write(script.Replace("; ", "\n") + "\n");
         process.StandardInput.Close();
@@ -130,16 +135,7 @@ public sealed class Device : IDisposable
 
         public Session(Device device)
         {
-            var start = new ProcessStartInfo("dotnet")
-            {
-                ArgumentList = { System.IO.Path.Combine(ProgramFolder, "ZuneTools.dll") },
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-                WorkingDirectory = ProgramFolder,
-            };
-            start.Environment["ZUNE_DEVICE"] = device.Path;
-            process = Process.Start(start)!;
+            process = device.Launch(ProgramFolder);
         }
 
         /// <summary>

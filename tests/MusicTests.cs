@@ -27,6 +27,8 @@ public class MusicTests
         Assert.Contains("\"No Music Playing\"", screen);
         Assert.Contains("\"Press Center to\"", screen);
         Assert.Contains("(guide)", Device.Screens(device.Run("wait 20; a; wait 50; b; wait 5; screen"))[0]);
+        // A short B on any menu opens Now Playing too.
+        Assert.Contains("\"No Music Playing\"", Device.Screens(device.Run("wait 20; up; up; a; wait 20; b; wait 40; screen"))[0]);
     }
 
     [Fact]

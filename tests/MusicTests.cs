@@ -153,6 +153,8 @@ public class MusicTests
         Assert.Contains("\"Opacity: 80\"", screens[1]);
         Assert.DoesNotContain("Master Volume Screen", screens[2]);
         Assert.DoesNotContain("\"Song One\"", screens[2]);
+        // Master Volume Screen opens the system guide.
+        Assert.Contains("(guide)", Device.Screens(device.Run(Songs + "a; wait 3; a; wait 2; screen"))[0]);
     }
 
     [Fact]

@@ -55,10 +55,7 @@ namespace ZuneTools
                 ScreenManager.RemoveScreen(this);
 
                 foreach (GameScreen screen in screensToLoad)
-                {
-                    if (screen != null)
-                        ScreenManager.AddScreen(screen);
-                }
+                    ScreenManager.AddScreen(screen);
 
                 ScreenManager.Game.ResetElapsedTime();
             }

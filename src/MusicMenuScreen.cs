@@ -1,6 +1,7 @@
 namespace ZuneTools
 {
     using System;
+    using System.Linq;
     using Microsoft.Xna.Framework.Media;
 
     /// <summary>
@@ -89,17 +90,12 @@ namespace ZuneTools
             MediaLibrary library = new MediaLibrary();
             switch (category)
             {
-                case 0: return Array.ConvertAll(Copy(library.Artists), a => a.Name);
-                case 1: return Array.ConvertAll(Copy(library.Albums), a => a.Name);
-                case 2: return Array.ConvertAll(Copy(library.Genres), a => a.Name);
-                case 3: return Array.ConvertAll(Copy(library.Playlists), a => a.Name);
+                case 0: return library.Artists.Select(a => a.Name).ToArray();
+                case 1: return library.Albums.Select(a => a.Name).ToArray();
+                case 2: return library.Genres.Select(a => a.Name).ToArray();
+                case 3: return library.Playlists.Select(a => a.Name).ToArray();
             }
             return new string[0];
-        }
-
-        static T[] Copy<T>(System.Collections.Generic.IEnumerable<T> items)
-        {
-            return new System.Collections.Generic.List<T>(items).ToArray();
         }
 
         static SongCollection Songs(MediaLibrary library, int category, int item)

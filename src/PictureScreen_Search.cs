@@ -204,7 +204,7 @@ namespace ZuneTools
         {
             if (slot < 1 || slot > totalnumber)
                 return -1;
-            return (int)GetType().GetField("mynumber" + slot.ToString("000"), BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+            return (int)Slot("mynumber", slot);
         }
 
         /// <summary>
@@ -212,7 +212,15 @@ namespace ZuneTools
         /// </summary>
         private string SlotText(int slot)
         {
-            return (string)GetType().GetField("picture" + slot.ToString("000"), BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+            return (string)Slot("picture", slot);
+        }
+
+        /// <summary>
+        /// The numbered slot field, such as mynumber001 or picture001.
+        /// </summary>
+        private object Slot(string field, int slot)
+        {
+            return GetType().GetField(field + slot.ToString("000"), BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
         }
 
         /// <summary>

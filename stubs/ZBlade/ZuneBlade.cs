@@ -202,8 +202,6 @@ namespace ZBlade
             Status = BladeStatus.Game;
         }
 
-        static bool Down(GamePadState state, Buttons button) { return state.IsButtonDown(button); }
-
         public override void Update(GameTime gameTime)
         {
             GamePadState state = GamePad.GetState(PlayerIndex.One);
@@ -212,15 +210,15 @@ namespace ZBlade
             if (!IsActive || top == null) return;
             bool any = false;
             foreach (Buttons b in Enum.GetValues(typeof(Buttons)))
-                any |= Down(state, b);
+                any |= state.IsButtonDown(b);
             if (waitForRelease)
             {
                 waitForRelease = any;
                 return;
             }
             heldFrames = any ? heldFrames + 1 : 0;
-            Func<Buttons, bool> pressed = b => Down(state, b) && (!Down(last, b) || (heldFrames > RepeatDelay && heldFrames % 2 == 0));
-            Func<Buttons, bool> fresh = b => Down(state, b) && !Down(last, b);
+            Func<Buttons, bool> pressed = b => state.IsButtonDown(b) && (!last.IsButtonDown(b) || (heldFrames > RepeatDelay && heldFrames % 2 == 0));
+            Func<Buttons, bool> fresh = b => state.IsButtonDown(b) && !last.IsButtonDown(b);
             List<MenuItem> nodes = Current.Nodes;
             if (nodes.Count == 0) return;
             selected = Math.Min(selected, nodes.Count - 1);

@@ -254,6 +254,8 @@ namespace ZuneTools
             bool singleBook = false;
             if (!ready)
             {
+                // The lines of a book whose loading was cancelled are cleared first.
+                Array.Clear(finalLines, 0, finalLines.Length);
                 char[] charsToRemove = { ' ', '\n' };
                 try { words = textFile.Split(charsToRemove); }
                 catch { Loading.loading = false; return; }
@@ -809,14 +811,14 @@ namespace ZuneTools
 
             spriteBatch.Begin();
 
-            spriteBatch.Draw(ScreenManager.UserBackground, ScreenManager.BackgroundRectangle, Color.White);
+            spriteBatch.Draw(ScreenManager.UserBackground ?? ScreenManager.blackBackground, ScreenManager.BackgroundRectangle, Color.White);
             spriteBatch.Draw(ScreenManager.BacklightShade, ScreenManager.BackgroundRectangle, Color.White);
             scrollpercent = (double)NumLinesEnd / (double)total;
             if (scrollpercent > 1) scrollpercent = 1;
             int i = 0, l;
             if (Loading.loading)
             {
-                spriteBatch.Draw(ScreenManager.UserBackground, ScreenManager.BackgroundRectangle, Color.White);
+                spriteBatch.Draw(ScreenManager.UserBackground ?? ScreenManager.blackBackground, ScreenManager.BackgroundRectangle, Color.White);
                 spriteBatch.Draw(ScreenManager.BacklightShade, ScreenManager.BackgroundRectangle, Color.White);
 
                 spriteBatch.DrawString(ScreenManager.Segoe12bold, "Loading... Please wait.", new Vector2(screenx + 120 - (ScreenManager.Segoe12bold.MeasureString("Loading... Please wait.").X / 2), 75), ScreenManager.Settings.MenuColor);

@@ -784,7 +784,7 @@ namespace ZuneTools
 
 			spriteBatch.Begin();
 
-            spriteBatch.Draw(this.ScreenManager.UserBackground, this.ScreenManager.BackgroundRectangle, Color.White);
+            spriteBatch.Draw(this.ScreenManager.UserBackground ?? this.ScreenManager.blackBackground, this.ScreenManager.BackgroundRectangle, Color.White);
             spriteBatch.Draw(this.ScreenManager.BacklightShade, this.ScreenManager.BackgroundRectangle, Color.White);
               
             // The active value is drawn bold in the select color at its scroll offset. The other

@@ -1074,9 +1074,11 @@ namespace ZuneTools
                     }
                     else if (keypadnumberselected.Contains("Search"))
                     {
-                        // A failed parse leaves keypadnumber2 at 0, so an empty entry jumps to the
-                        // first picture.
+                        // The typed number counts from 1, as the grid's label does. A failed parse
+                        // leaves keypadnumber2 at 0, so an empty entry, like 0, jumps to the first
+                        // picture.
                         int.TryParse(keypadnumber, out keypadnumber2);
+                        keypadnumber2 = Math.Max(keypadnumber2 - 1, 0);
                         // The jump target is capped at Count - 20 so that a full grid of twenty
                         // pictures can follow it. With 50 pictures, typing 45 lands on index 30;
                         // a shorter library caps it at its last picture.
@@ -1114,6 +1116,7 @@ namespace ZuneTools
                     // B on the keypad acts the same as the GO key: parse, cap and return to the
                     // grid.
                     int.TryParse(keypadnumber, out keypadnumber2);
+                    keypadnumber2 = Math.Max(keypadnumber2 - 1, 0);
                     if (keypadnumber2 > pictures.Count - 20) keypadnumber2 = Math.Max(pictures.Count - 20, Math.Min(keypadnumber2, pictures.Count - 1));
                     currentlySelectedPictureIndex = keypadnumber2;
                     page = 1;

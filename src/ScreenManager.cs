@@ -127,7 +127,7 @@ namespace ZuneTools {
         public static bool solitairedraw3 = false;
         public static bool solitairesound = false;
         public static bool solitairetimer = false;
-        public static int solitairescore = 0;
+        public static int solitairescore = 1;
         public static int solitairebgindex = 7;
         public static int solitairecumscore = 0;
         public static Microsoft.Xna.Framework.Graphics.Color solitairebgcolor;
@@ -772,8 +772,7 @@ namespace ZuneTools {
                 {
                     myUserName = Settings.userName;
                 }
-                // A saved "none" leaves no background; otherwise this assumes the saved index is
-                // within the picture list, and an empty library throws here.
+                // A saved "none" or an empty picture library leaves no background.
                 UpdateBackgroundPictureResource();
                 isInitialized = true;          
             }
@@ -1070,7 +1069,7 @@ namespace ZuneTools {
                 userbackground = null;
             }
 
-            if (settings.Background == "")
+            if (settings.Background == "" || pictures.Count == 0)
             {
                 currentlySelectedBackgroundIndex = -1;
             }

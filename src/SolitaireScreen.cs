@@ -2026,7 +2026,7 @@ namespace ZuneTools
                 else if (wintimer < 2)
                     color = Color.White;
 
-                DrawString(ScreenManager.Segoe14, "You win!", new Vector2((ScreenManager.ScreenHeight / 2) - (size.X / 2) , (ScreenManager.Game.GraphicsDevice.Viewport.Height / 2) - (size.Y / 2) + 10), color);
+                DrawString(ScreenManager.Segoe14, "You win!", new Vector2((ScreenManager.Game.GraphicsDevice.Viewport.Width / 2) - (size.X / 2) , (ScreenManager.Game.GraphicsDevice.Viewport.Height / 2) - (size.Y / 2) + 10), color);
 
                 if (ScreenManager.solitairescore == 1)
                 {

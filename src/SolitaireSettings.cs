@@ -726,13 +726,17 @@ namespace ZuneTools
 
         public override void Draw(GameTime gameTime)
         {
-            // The device stays null until the first draw, so this block runs once per screen. It
-            // copies the current settings as the baseline that DoneActivated compares against,
-            // then fills in every entry's text. It reads the settings from ScreenManager, not from
-            // storage.
+            // The device stays null until the first draw, so this block runs once per screen. Until
+            // a game has read the saved options, they are read from storage here; then the
+            // current settings are copied as the baseline that DoneActivated compares against,
+            // and every entry's text is filled in.
             if (device == null)
             {
                 device = ScreenManager.Device;
+                if (!ScreenManager.solitaireoptionsloaded)
+                {
+                    LoadStyle(); LoadColor(); LoadDraw(); LoadMove(); LoadSound(); LoadScore(); LoadTimer();
+                }
                 oristyle = ScreenManager.solitairegamestyle;
                 oricolor = ScreenManager.solitairebgindex;
                 oridraw3 = ScreenManager.solitairedraw3;

@@ -149,7 +149,7 @@ namespace ZuneTools
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
             spriteBatch.Begin();
 
-            spriteBatch.Draw(ScreenManager.UserBackground, ScreenManager.BackgroundRectangle, Color.White);
+            spriteBatch.Draw(ScreenManager.UserBackground ?? ScreenManager.blackBackground, ScreenManager.BackgroundRectangle, Color.White);
 
             spriteBatch.Draw(ScreenManager.BacklightShade, ScreenManager.BackgroundRectangle, Color.White);
 

@@ -148,7 +148,7 @@ namespace ZuneTools
 
             spriteBatch.Begin();
 
-            spriteBatch.Draw(this.ScreenManager.UserBackground, this.ScreenManager.BackgroundRectangle, Color.White);
+            spriteBatch.Draw(this.ScreenManager.UserBackground ?? this.ScreenManager.blackBackground, this.ScreenManager.BackgroundRectangle, Color.White);
             spriteBatch.Draw(this.ScreenManager.BacklightShade, this.ScreenManager.BackgroundRectangle, Color.White);
 
             if (this.fontincrease)

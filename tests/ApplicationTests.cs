@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+
 namespace ZuneTools.Tests;
 
 /// <summary>
@@ -52,14 +54,27 @@ public class ApplicationTests
         Assert.Contains("\"word word word line22 word\" 20,20", screens[1]);
     }
 
+    static string BarWidth(string screen) => Regex.Match(screen, @"\[Sprites/loadingbar2\] 26,110 (\d+)x").Groups[1].Value;
+
     [Fact]
-    public void BackWhileABookLoadsCancelsIt()
+    public void BackWhileABookLoadsCancelsItAndTheNextBookShowsOnlyItsOwnText()
     {
         using var device = new Device();
-        string program = device.ProgramWithBooks(("Novels/big.txt", Book(40000, 0)));
-        var screens = Device.Screens(device.Run(Open + "a; wait 60; a; wait 2; back; " + Load + "screen", program));
-        Assert.Contains("\"big.txt\"", screens[0]);
-        Assert.DoesNotContain("line0 word", screens[0]);
+        string program = device.ProgramWithBooks(("Novels/big.txt", Book(40000, 0)), ("Novels/short.txt", Book(3, 900000)));
+        using var reader = device.Start(program);
+        string list = reader.Screen(Open + "a; wait 60");
+        bool bigFirst = list.IndexOf("\"big.txt\"") < list.IndexOf("\"short.txt\"");
+        // Back once the words are being laid out into lines, after the file is read.
+        string loading = reader.Screen(bigFirst ? "a" : "down; a");
+        while (loading.Contains("Calculating")) loading = reader.Screen("wait 10");
+        string read = BarWidth(loading);
+        while (BarWidth(loading) == read) loading = reader.Screen("wait 10");
+        string back = reader.Screen("back; wait 20000");
+        Assert.Contains("\"big.txt\"", back);
+        Assert.DoesNotContain("line0 word", back);
+        string book = reader.Screen((bigFirst ? "down; " : "up; ") + "a; " + Load);
+        Assert.Contains("\"line900000 word word word\" 20,20", book);
+        Assert.DoesNotContain("line1", book.Replace("line90000", ""));
     }
 
     [Fact]

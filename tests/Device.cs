@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.IO.Compression;
 using System.Reflection;
 using System.Text;
 
@@ -127,15 +126,15 @@ public sealed class Device : IDisposable
     /// Starts the program and keeps it running, so that a test can choose its next commands
     /// from what the last screen showed.
     /// </summary>
-    public Session Start() => new Session(this);
+    public Session Start(string programFolder = null) => new Session(this, programFolder);
 
     public sealed class Session : IDisposable
     {
         readonly Process process;
 
-        public Session(Device device)
+        public Session(Device device, string programFolder)
         {
-            process = device.Launch(ProgramFolder);
+            process = device.Launch(programFolder ?? ProgramFolder);
         }
 
         /// <summary>

@@ -66,10 +66,12 @@ public class PictureTests
     public void TheNumberPadJumpsToThePictureAndTheGridShowsIt()
     {
         using var device = Pictures();
-        // 7, then GO.
-        var screens = Device.Screens(device.Run(Open + "b; wait 2; down; down; a; right; right; down; a; wait 2; screen"));
-        Assert.Contains("[Pictures/Cats/cat2.png] 12,12 75x75", screens[0]);
-        Assert.Contains("\"Picture: 8/9\"", screens[0]);
+        // 7, then GO; then, from GO, 6 and B.
+        var screens = Device.Screens(device.Run(Open + "b; wait 2; down; down; a; right; right; down; a; wait 2; screen; "
+            + "b; wait 2; back; b; wait 2; up; up; a; b; wait 2; screen"));
+        Assert.Contains("[Pictures/Cats/cat1.png] 12,12 75x75", screens[0]);
+        Assert.Contains("\"Picture: 7/9\"", screens[0]);
+        Assert.Contains("\"Picture: 6/9\"", screens[1]);
     }
 
     [Fact]

@@ -131,8 +131,14 @@ public class SolitaireTests
         device.Variables["DECKLIB_SEED"] = "26";
         string moves = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", "solitaire-win-seed26.txt"));
         var screens = Device.Screens(device.Run(moves + "\nwait 5; screen; a; wait 60; screen"));
-        Assert.Contains("\"You win!\"", screens[0]);
         Assert.Contains("\"Your time: ", screens[0]);
+        // "You win!" is centred like the score under it.
+        var content = new ContentManager(null, "Content");
+        var win = Regex.Match(screens[0], "\"You win!\" (\\d+),");
+        var line = Regex.Match(screens[0], "\"(Your score: \\d+)\" (\\d+),");
+        float winCentre = int.Parse(win.Groups[1].Value) + content.Load<SpriteFont>("Spritefonts/Segoe14").MeasureString("You win!").X / 2;
+        float lineCentre = int.Parse(line.Groups[2].Value) + content.Load<SpriteFont>("Spritefonts/Segoe12").MeasureString(line.Groups[1].Value).X / 2;
+        Assert.InRange(winCentre - lineCentre, -1, 1);
         Assert.Equal(4, Cards(screens[0]).Count(c => c.Y == 10 && c.X >= 140 && c.Rank == 13));
         Assert.DoesNotContain("You win!", screens[1]);
         for (int pile = 0; pile < 7; pile++)
@@ -158,13 +164,19 @@ public class SolitaireTests
     }
 
     [Fact]
-    public void OptionsAreSavedAndTheNextGameUsesThem()
+    public void OptionsAreSavedShownAfterARestartAndTheNextGameUsesThem()
     {
         using var device = new Device();
         device.Settings(s => s.Settings_GameSetVisible = true);
-        // Solitaire options: score to Vegas, time on, draw three, then Done.
-        var screens = Device.Screens(device.Run("wait 20; up; up; a; wait 20; " + string.Concat(Enumerable.Repeat("down; ", 13)) + "a; wait 30; "
-            + "down; down; down; left; down; right; down; down; right; down; down; down; a; wait 30; screen"));
+        const string options = "wait 20; up; up; a; wait 20; " + "down; down; down; down; down; down; down; down; down; down; down; down; down; a; wait 30; ";
+        // On a fresh device the options screen shows the score that the game plays with.
+        // Then: score to Vegas, time on, draw three, and Done.
+        var screens = Device.Screens(device.Run(options + "screen; down; down; down; right; down; right; down; down; right; down; down; down; a; wait 30"));
+        Assert.Contains("\"Score: <On>\"", screens[0]);
+        string shown = Device.Screens(device.Run(options + "screen"))[0];
+        Assert.Contains("\"Score: <Vegas>\"", shown);
+        Assert.Contains("\"Timer: On\"", shown);
+        Assert.Contains("\"Draw: Three\"", shown);
         screens = Device.Screens(device.Run(Deal + "; screen; a; wait 2; screen"));
         Assert.Contains("\"Balance: ($52)\"", screens[0]);
         Assert.Contains("\"Time: ", screens[0]);

@@ -65,16 +65,39 @@ public class StartTests
     }
 
     [Fact]
-    public void ACrashShowsTheErrorScreenAndAPressStartsAgainInErrorMode()
+    public void WithoutPicturesTheProgramStartsAndItsScreensDrawBlack()
     {
         using var device = new Device(withPicture: false);
-        string crash = Device.Screens(device.Run("wait 5; screen"))[0];
-        Assert.Contains("An error has occurred: Index was out", crash);
+        const string black = "[Sprites/black] 0,0 240x320\n";
+        // The main menu, Pictures, Now Playing, the book reader and the phone book's contacts.
+        var screens = Device.Screens(device.Run("wait 20; screen; down; down; down; a; wait 60; screen; back; wait 40; a; wait 30; screen; back; wait 40; "
+            + "up; up; up; up; a; wait 20; a; wait 60; screen; a; wait 40; down; a; wait 20; down; a; wait 60; screen"));
+        Assert.StartsWith(black, screens[0]);
+        Assert.Contains("Welcome, Bob Dole!", screens[0]);
+        Assert.StartsWith(black, screens[1]);
+        Assert.Contains("\"No pictures found\"", screens[1]);
+        Assert.Contains("\"No Music Playing\"", screens[2]);
+        Assert.StartsWith(black, screens[3]);
+        Assert.Contains("There are no files to view!", screens[3]);
+        Assert.StartsWith(black, screens[4]);
+        Assert.Contains("\"Contacts\"", screens[4]);
+        // A credits page and the keyboard of Menu Name.
+        screens = Device.Screens(device.Run("wait 20; up; up; a; wait 20; up; up; a; wait 20; down; down; a; wait 60; screen; back; wait 60; back; wait 60; "
+            + "down; down; a; wait 5; down; a; wait 60; screen"));
+        Assert.StartsWith(black, screens[0]);
+        Assert.Contains("\"NowPlaying Instructions\"", screens[0]);
+        Assert.StartsWith(black, screens[1]);
+        Assert.Contains("\"Name: \"", screens[1]);
+    }
 
+    [Fact]
+    public void ACrashShowsTheErrorScreenAndAPressStartsAgainInErrorMode()
+    {
         // The error-screen test crashes on purpose; after it the music entry opens the guide.
         using var pictures = new Device();
         var screens = Device.Screens(pictures.Run("wait 20; up; up; up; up; a; wait 20; down; down; down; down; a; wait 30; screen; "
             + "a; wait 30; screen; down; a; wait 10; screen"));
+        Assert.Contains("An error has occurred: Error loading", screens[0]);
         Assert.Contains("THISDOESNTEXIST", screens[0]);
         Assert.Contains("Welcome, Bob Dole!", screens[1]);
         Assert.EndsWith("(guide)\n", screens[2].Replace("---\n", ""));

@@ -29,9 +29,6 @@ namespace ZuneTools
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
             Texture2D background = ScreenManager.UserBackground ?? ScreenManager.blackBackground;
 
-            if (background == null)
-                return;
-
             spriteBatch.Begin();
             spriteBatch.Draw(background, new Rectangle(0, 0, ScreenManager.ScreenWidth, ScreenManager.ScreenHeight), new Color(255, 255, 255, TransitionAlpha));
             spriteBatch.End();

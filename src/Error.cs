@@ -27,7 +27,6 @@ namespace ZuneTools
             graphics.PreferredBackBufferWidth = 240;
             graphics.PreferredBackBufferHeight = 320;
             Content.RootDirectory = "Content";
-            System.Diagnostics.Trace.WriteLine(ex.ToString());
         }
 
         protected override void LoadContent()

@@ -4,7 +4,7 @@ namespace ZuneTools
     using Microsoft.Xna.Framework.Input;
 
     /// <summary>
-    /// Reads the pad and keyboard once a frame and turns them into the events the screens ask for:
+    /// Reads the pad once a frame and turns it into the events the screens ask for:
     /// new presses, holds that repeat after a delay, press-and-release taps, swipes across the touch
     /// pad, and the menu actions built from them.
     /// </summary>
@@ -32,10 +32,6 @@ namespace ZuneTools
 
         public readonly GamePadState[] CurrentGamePadStates = new GamePadState[4];
         public readonly GamePadState[] LastGamePadStates = new GamePadState[4];
-        public KeyboardState CurrentKeyboardState;
-        public KeyboardState LastKeyboardState;
-
-        ScreenManager screenManager;
 
         static readonly Buttons[] watched = { Buttons.A, Buttons.B, Buttons.Back, Buttons.DPadUp, Buttons.DPadDown, Buttons.DPadLeft, Buttons.DPadRight };
         int[] heldFrames = new int[watched.Length];
@@ -54,7 +50,6 @@ namespace ZuneTools
 
         public InputState(ScreenManager screenManager)
         {
-            this.screenManager = screenManager;
         }
 
         #endregion
@@ -62,7 +57,7 @@ namespace ZuneTools
         #region Update
 
         /// <summary>
-        /// Reads the latest state of the pad and keyboard.
+        /// Reads the latest state of the pad.
         /// </summary>
         public void Update()
         {
@@ -71,8 +66,6 @@ namespace ZuneTools
                 LastGamePadStates[i] = CurrentGamePadStates[i];
                 CurrentGamePadStates[i] = GamePad.GetState((PlayerIndex)i);
             }
-            LastKeyboardState = CurrentKeyboardState;
-            CurrentKeyboardState = Keyboard.GetState();
             menuCancelSet = false;
 
             // Count how long each button has been down, and remember how long it was down when it

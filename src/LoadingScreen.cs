@@ -63,7 +63,7 @@ namespace ZuneTools
 
         public override void Draw(GameTime gameTime)
         {
-            if (loadingIsSlow && ScreenManager.Font != null)
+            if (loadingIsSlow)
             {
                 const string message = "Loading...";
                 SpriteBatch spriteBatch = ScreenManager.SpriteBatch;

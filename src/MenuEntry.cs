@@ -211,11 +211,10 @@ namespace ZuneTools
             if (!isinitialized && initgo)
             {
 
-                // Next(10) returns 0 to 9, so each switch below always assigns a colour. The bar
-                // colour is drawn from the other nine, so the selected text never vanishes on it.
+                // Next(10) returns 0 to 9, so each switch below always assigns a colour.
                 rndizer1 = rnd1.Next(10);
                 rndizer2 = rnd2.Next(10);
-                rndizer3 = (rndizer1 + 1 + rnd3.Next(9)) % 10;
+                rndizer3 = rnd3.Next(10);
 
                 switch (rndizer1)
                 {

@@ -1,7 +1,7 @@
 namespace ZuneTools
 {
     using System;
-    using System.Linq;
+    using System.Collections.Generic;
     using Microsoft.Xna.Framework.Media;
 
     /// <summary>
@@ -33,9 +33,8 @@ namespace ZuneTools
         {
             for (int i = 0; i < categories.Length; i++)
             {
-                int chosen = i;
                 MenuEntry entry = new MenuEntry(categories[i]);
-                entry.Selected += (sender, e) => ScreenManager.AddScreen(chosen == 4 ? new MusicMenuScreen(4, 0) : new MusicMenuScreen(chosen));
+                entry.Selected += categoryMenuEntry_Selected;
                 MenuEntries.Add(entry);
             }
             AddBack();
@@ -51,9 +50,8 @@ namespace ZuneTools
             string[] names = Names(category);
             for (int i = 0; i < names.Length; i++)
             {
-                int chosen = i;
                 MenuEntry entry = new MenuEntry(names[i]);
-                entry.Selected += (sender, e) => ScreenManager.AddScreen(new MusicMenuScreen(this.category, chosen));
+                entry.Selected += itemMenuEntry_Selected;
                 MenuEntries.Add(entry);
             }
             AddBack();
@@ -70,9 +68,8 @@ namespace ZuneTools
             songs = Songs(library, category, item);
             for (int i = 0; i < songs.Count; i++)
             {
-                int chosen = i;
                 MenuEntry entry = new MenuEntry(songs[i].Name);
-                entry.Selected += (sender, e) => PlaySong(chosen);
+                entry.Selected += songMenuEntry_Selected;
                 MenuEntries.Add(entry);
             }
             AddBack();
@@ -88,14 +85,15 @@ namespace ZuneTools
         static string[] Names(int category)
         {
             MediaLibrary library = new MediaLibrary();
+            List<string> names = new List<string>();
             switch (category)
             {
-                case 0: return library.Artists.Select(a => a.Name).ToArray();
-                case 1: return library.Albums.Select(a => a.Name).ToArray();
-                case 2: return library.Genres.Select(a => a.Name).ToArray();
-                case 3: return library.Playlists.Select(a => a.Name).ToArray();
+                case 0: foreach (Artist artist in library.Artists) names.Add(artist.Name); break;
+                case 1: foreach (Album album in library.Albums) names.Add(album.Name); break;
+                case 2: foreach (Genre genre in library.Genres) names.Add(genre.Name); break;
+                case 3: foreach (Playlist playlist in library.Playlists) names.Add(playlist.Name); break;
             }
-            return new string[0];
+            return names.ToArray();
         }
 
         static SongCollection Songs(MediaLibrary library, int category, int item)
@@ -113,6 +111,24 @@ namespace ZuneTools
         #endregion
 
         #region Handle Input
+
+        void categoryMenuEntry_Selected(object sender, EventArgs e)
+        {
+            if (SelectedEntry == 4)
+                ScreenManager.AddScreen(new MusicMenuScreen(4, 0));
+            else
+                ScreenManager.AddScreen(new MusicMenuScreen(SelectedEntry));
+        }
+
+        void itemMenuEntry_Selected(object sender, EventArgs e)
+        {
+            ScreenManager.AddScreen(new MusicMenuScreen(category, SelectedEntry));
+        }
+
+        void songMenuEntry_Selected(object sender, EventArgs e)
+        {
+            PlaySong(SelectedEntry);
+        }
 
         void PlaySong(int index)
         {

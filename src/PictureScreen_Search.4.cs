@@ -128,8 +128,7 @@ namespace ZuneTools
                         // Unrotated, Right pans only while -picx + ScreenWidth is less than the
                         // picture's width. With a screen width of 240 and a 400-wide picture, picx
                         // steps from 0 down to -160 and then stops, since 160 + 240 is no longer
-                        // less than 400. pictures must hold an entry at
-                        // currentlySelectedPictureIndex whenever this runs on page 3.
+                        // less than 400. Nothing pans while the selected slot holds no picture.
                         if (SlotIndex(currentlySelectedPictureIndex) > -1 && ((-picx + ScreenManager.ScreenWidth) < pictures[SlotIndex(currentlySelectedPictureIndex)].Width))
                         {
                             picx = picx - 20;
@@ -249,8 +248,6 @@ namespace ZuneTools
                     {
                         // The same bound as for Right, applied to height. With a screen height of
                         // 320 and a 500-high picture, picy steps from 0 down to -180 and stops.
-                        // pictures must hold an entry at currentlySelectedPictureIndex here as
-                        // well.
                         if (SlotIndex(currentlySelectedPictureIndex) > -1 && ((-picy + ScreenManager.ScreenHeight) < pictures[SlotIndex(currentlySelectedPictureIndex)].Height))
                         {
                             picy = picy - 20;

@@ -851,8 +851,7 @@ namespace ZuneTools
         void musicEngineMenuEntry_Right(Object sender, EventArgs e)
         {
             // Engine numbers run 1 (Guide), 2 (ZuneBlade), 3 (Default Menu). The number is stepped
-            // first and the switch labels the new value; the range checks after the switch fold
-            // the number back into the cycle.
+            // first, folded back into the cycle, and then the switch labels the new value.
             myScreenManager.Settings.MusicEngineNumber += 1;
             // Keeps the number in the cycle before it is labelled. Stepping right from 3 gives 4,
             // which is set back to 1.

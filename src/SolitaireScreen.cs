@@ -2219,8 +2219,8 @@ namespace ZuneTools
         }
 
         /// <summary>
-        /// Starts a new deal by closing every screen and adding this one again, so LoadContent and
-        /// Start run. The Vegas balance is saved first so that it carries into the next game.
+        /// Starts a new deal by closing every screen and adding a new SolitaireScreen, so LoadContent
+        /// and Start run. The Vegas balance is saved first so that it carries into the next game.
         /// </summary>
         private void restart()
         {

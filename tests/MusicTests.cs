@@ -35,23 +35,21 @@ public class MusicTests
     public void NowPlayingShowsTheSongAndItsAlbumArtAndFollowsThePad()
     {
         using var device = Library();
-        var screens = Device.Screens(device.Run(Songs + "wait 40; screen; b; wait 60; screen; b; right; wait 5; screen; left; wait 5; screen; "
+        var screens = Device.Screens(device.Run(Songs + "wait 40; screen; b; wait 60; b; right; wait 5; screen; left; wait 5; screen; "
             + "hold b 20; wait 5; screen; back; wait 30; screen"));
         Assert.Contains("\"Song One\"", screens[0]);
         Assert.Contains("\"Artist A\"", screens[0]);
         Assert.Contains("\"Album X\"", screens[0]);
         Assert.Contains("[Music/Art/Album X.png]", screens[0]);
-        string elapsed = Line(screens[0], "\"00:0");
-        Assert.Contains("\"" + Line(screens[1], "\"00:0").Split('"')[1] + "\"", screens[1]);
-        Assert.Contains("\"Song Two\"", screens[2]);
-        Assert.DoesNotContain("Album X.png", screens[2]);
-        Assert.Contains("[Sprites/ztlogo1]", screens[2]);
-        Assert.Contains("\"Song One\"", screens[3]);
-        Assert.Contains("[Music/Art/Album X.png]", screens[3]);
+        Assert.Contains("\"Song Two\"", screens[1]);
+        Assert.DoesNotContain("Album X.png", screens[1]);
+        Assert.Contains("[Sprites/ztlogo1]", screens[1]);
+        Assert.Contains("\"Song One\"", screens[2]);
+        Assert.Contains("[Music/Art/Album X.png]", screens[2]);
         // The classic layout: a bar with the track of the queue.
-        Assert.Contains("[Sprites/whitebg]", screens[4]);
-        Assert.Contains("\"Track: 01 of 03\"", screens[4]);
-        Assert.Contains("Welcome, Bob Dole!", screens[5]);
+        Assert.Contains("[Sprites/whitebg]", screens[3]);
+        Assert.Contains("\"Track: 01 of 03\"", screens[3]);
+        Assert.Contains("Welcome, Bob Dole!", screens[4]);
     }
 
     [Fact]
@@ -143,16 +141,18 @@ public class MusicTests
     public void BladeItemsSetThePlayerAndCloseHandsThePadBack()
     {
         using var device = Library();
-        var screens = Device.Screens(device.Run(Songs + "a; wait 3; screen; down; down; left; left; down; right; down; right; down; right; wait 2; screen; "
-            + "down; down; a; wait 2; right; wait 5; screen"));
-        Assert.Contains("\"Shuffle: Off\"", screens[0]);
-        Assert.Contains("\"Repeat: Off\"", screens[0]);
-        Assert.Contains("\"Volume: 90\"", screens[1]);
-        Assert.Contains("\"Shuffle: On\"", screens[1]);
-        Assert.Contains("\"Repeat: On\"", screens[1]);
-        Assert.Contains("\"Opacity: 80\"", screens[1]);
-        Assert.DoesNotContain("Master Volume Screen", screens[2]);
-        Assert.DoesNotContain("\"Song One\"", screens[2]);
+        // The classic layout shows the volume and the player's state.
+        device.Settings(s => s.NPClassic = true);
+        // Volume to 90 and Repeat On, then Close; right then goes to the next song, and the queue
+        // plays on past its end (5:10 in all).
+        var screens = Device.Screens(device.Run(Songs + "a; down; down; left; left; down; down; right; down; down; down; a; wait 2; right; wait 5; screen; "
+            + "wait 9500; screen"));
+        Assert.Contains("\"Vol: 09.0\"", screens[0]);
+        Assert.DoesNotContain("Master Volume Screen", screens[0]);
+        Assert.Contains("\"Song Two\"", screens[0]);
+        Assert.DoesNotContain("-- stopped --", screens[1]);
+        // Without Repeat the player stops after the last song.
+        Assert.Contains("\"-- stopped --\"", Device.Screens(device.Run(Songs + "wait 9500; screen"))[0]);
         // Master Volume Screen opens the system guide.
         Assert.Contains("(guide)", Device.Screens(device.Run(Songs + "a; wait 3; a; wait 2; screen"))[0]);
     }

@@ -85,7 +85,7 @@ public class SettingsTests
         device.Settings(s => s.Settings_MenuCustomVisible = true);
         string screen = Device.Screens(device.Run(Open + Downs(7) + "a; a; back; wait 40; screen"))[0];
         foreach (string entry in new[] { "Music", "Videos", "Pictures", "Games" })
-            Assert.Contains("\"" + entry + "\" 10,", screen.Split('\n').First(l => l.StartsWith("\"" + entry + "\"")) + "#FFFFFFFF");
+            Assert.Matches("\"" + entry + "\" 10,\\d+ #FFFFFFFF\n", screen);
         Assert.All(screen.Split('\n').Where(l => l.StartsWith("\"") && !l.Contains("Welcome") && !l.Contains("Now Playing")), l => Assert.EndsWith("#FFFFFFFF", l));
     }
 

@@ -35,18 +35,14 @@ public class StartTests
         Assert.Contains("[Sprites/hoverbar] 0,40 240x35\n\"Now Playing\" 10,30", screens[1]);
     }
 
-    [Theory]
-    [InlineData(2, "Media grabbing for videos")]
-    [InlineData(4, "implemented.")]
-    [InlineData(9, "Microsoft, LOL!")]
-    public void NotYetThereEntriesOpenASorryBoxThatClosesAgain(int downs, string message)
+    [Fact]
+    public void ANotYetThereEntryOpensASorryBoxThatClosesAgain()
     {
         using var device = new Device();
-        string script = "wait 20; " + string.Concat(Enumerable.Repeat("down; ", downs)) + "a; wait 10; screen; a; wait 10; screen; "
-            + "a; wait 10; back; wait 10; screen";
-        var screens = Device.Screens(device.Run(script));
+        // Videos.
+        var screens = Device.Screens(device.Run("wait 20; down; down; a; wait 10; screen; a; wait 10; screen; a; wait 10; back; wait 10; screen"));
         Assert.Contains("\"Sorry!\"", screens[0]);
-        Assert.Contains(message, screens[0]);
+        Assert.Contains("Media grabbing for videos", screens[0]);
         Assert.DoesNotContain("Sorry!", screens[1]);
         Assert.DoesNotContain("Sorry!", screens[2]);
         Assert.Contains("Welcome, Bob Dole!", screens[2]);

@@ -47,11 +47,9 @@ namespace Microsoft.Xna.Framework
         public GameComponent(Game game)
         {
             Game = game;
-            Enabled = true;
         }
 
         public Game Game { get; private set; }
-        public bool Enabled { get; set; }
 
         public virtual void Initialize() { }
         public virtual void Update(GameTime gameTime) { }
@@ -172,8 +170,7 @@ namespace Microsoft.Xna.Framework
         protected virtual void Update(GameTime gameTime)
         {
             foreach (GameComponent component in Components.ToArray())
-                if (component.Enabled)
-                    component.Update(gameTime);
+                component.Update(gameTime);
         }
 
         protected virtual void Draw(GameTime gameTime)
@@ -195,9 +192,7 @@ namespace Microsoft.Xna.Framework
         High = 1,
         Low = 2,
         Critical = 4,
-        Charging = 8,
-        NoSystemBattery = 128,
-        Unknown = 255
+        Charging = 8
     }
 
     /// <summary>

@@ -6,10 +6,9 @@ using System.Globalization;
 namespace Microsoft.Xna.Framework.Graphics
 {
     public enum SurfaceFormat { Color }
-    public enum SpriteBlendMode { None, AlphaBlend, Additive }
-    public enum SpriteEffects { None, FlipHorizontally, FlipVertically }
-    [Flags]
-    public enum ClearOptions { Target = 1, DepthBuffer = 2, Stencil = 4 }
+    public enum SpriteBlendMode { AlphaBlend }
+    public enum SpriteEffects { None }
+    public enum ClearOptions { Target = 1 }
 
     public struct Color
     {
@@ -28,6 +27,7 @@ namespace Microsoft.Xna.Framework.Graphics
             return (byte)Math.Round(MathHelper.Clamp(value, 0, 1) * 255);
         }
 
+        // Public setters, so that the settings file (XmlSerializer) can read the colours back.
         public byte R { get; set; }
         public byte G { get; set; }
         public byte B { get; set; }
@@ -66,8 +66,6 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public struct Viewport
     {
-        public int X { get; set; }
-        public int Y { get; set; }
         public int Width { get; set; }
         public int Height { get; set; }
     }

@@ -125,7 +125,9 @@ namespace Microsoft.Xna.Framework
                     break;
                 case "key":
                     var keys = new FrameInput();
-                    keys.Keys.Add((Keys)Enum.Parse(typeof(Keys), words[1], true));
+                    // Only the keys that the program reads are known; any other presses nothing.
+                    Keys key;
+                    if (Enum.TryParse(words[1], true, out key)) keys.Keys.Add(key);
                     pending.Enqueue(keys);
                     break;
                 case "battery":

@@ -19,13 +19,7 @@ namespace Microsoft.Xna.Framework.Input
         B = 8192
     }
 
-    public enum Keys
-    {
-        None = 0, Back = 8, Tab = 9, Enter = 13, Escape = 27, Space = 32,
-        Left = 37, Up = 38, Right = 39, Down = 40,
-        D0 = 48, D1, D2, D3, D4, D5, D6, D7, D8, D9,
-        A = 65, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
-    }
+    public enum Keys { P = 80, R = 82, U = 85 }
 
     public struct GamePadButtons
     {
@@ -70,7 +64,6 @@ namespace Microsoft.Xna.Framework.Input
             Buttons = new GamePadButtons(Of(input, "a"), Of(input, "b"), Of(input, "back"));
             DPad = new GamePadDPad(Of(input, "up"), Of(input, "down"), Of(input, "left"), Of(input, "right"));
             ThumbSticks = new GamePadThumbSticks(input.Stick);
-            IsConnected = true;
         }
 
         static ButtonState Of(FrameInput input, string name)
@@ -81,7 +74,6 @@ namespace Microsoft.Xna.Framework.Input
         public GamePadButtons Buttons { get; private set; }
         public GamePadDPad DPad { get; private set; }
         public GamePadThumbSticks ThumbSticks { get; private set; }
-        public bool IsConnected { get; private set; }
 
         public bool IsButtonDown(Buttons button)
         {

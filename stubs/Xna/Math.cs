@@ -4,7 +4,7 @@ using System;
 
 namespace Microsoft.Xna.Framework
 {
-    public enum PlayerIndex { One, Two, Three, Four }
+    public enum PlayerIndex { One }
 
     public static class MathHelper
     {
@@ -54,8 +54,6 @@ namespace Microsoft.Xna.Framework
 
         public Rectangle(int x, int y, int width, int height) { X = x; Y = y; Width = width; Height = height; }
 
-        public int Left { get { return X; } }
-        public int Top { get { return Y; } }
         public int Right { get { return X + Width; } }
         public int Bottom { get { return Y + Height; } }
 

@@ -17,11 +17,9 @@ namespace ZBlade
         public GameInfo(string title, string subtitle, Texture2D icon)
         {
             Title = title;
-            Subtitle = subtitle;
         }
 
         public string Title { get; private set; }
-        public string Subtitle { get; private set; }
     }
 
     public abstract class MenuItem

@@ -105,11 +105,9 @@ namespace Microsoft.Xna.Framework.Media
     public class PictureAlbum
     {
         internal readonly List<PictureAlbum> albums = new List<PictureAlbum>();
-        internal readonly List<Picture> pictures = new List<Picture>();
         public string Name { get; internal set; }
         public PictureAlbum Parent { get; internal set; }
         public PictureAlbumCollection Albums { get { return new PictureAlbumCollection(albums); } }
-        public PictureCollection Pictures { get { return new PictureCollection(pictures); } }
         public override string ToString() { return Name; }
     }
 
@@ -145,7 +143,7 @@ namespace Microsoft.Xna.Framework.Media
     /// <summary>
     /// The device's library, read once a run from the device folder.
     /// </summary>
-    public class MediaLibrary : IDisposable
+    public class MediaLibrary
     {
         static MediaLibrary loaded;
         List<Song> songs = new List<Song>();
@@ -177,8 +175,6 @@ namespace Microsoft.Xna.Framework.Media
         public PlaylistCollection Playlists { get { return new PlaylistCollection(playlists); } }
         public PictureCollection Pictures { get { return new PictureCollection(pictures); } }
         public PictureAlbum RootPictureAlbum { get { return root; } }
-
-        public void Dispose() { }
 
         static T Named<T>(List<T> list, string name, Func<T, string> nameOf, Func<T> make)
         {
@@ -252,7 +248,6 @@ namespace Microsoft.Xna.Framework.Media
                         Date = File.GetLastWriteTime(file),
                         path = Path.GetRelativePath(Host.DevicePath, file).Replace('\\', '/')
                     };
-                    album.pictures.Add(picture);
                     pictures.Add(picture);
                 }
             }

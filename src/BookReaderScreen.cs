@@ -136,6 +136,17 @@ namespace ZuneTools
 
             if (subdirs)
             {
+                // Books in the main folder come first, above the folders.
+                for (int k = 0; k < files.Length; k++)
+                {
+                    if (files[k] == null) { break; }
+                    if (files[k].DirectoryName == myDirInfo.FullName)
+                    {
+                        fileName[i] = files[k].Name;
+                        fileRef[i] = k;
+                        i++;
+                    }
+                }
                 for (int j = subDirsInfo.Length - 1; j >= 0; j--)
                 {
                     if (subDirsInfo[j].GetFiles().Length == 0)
@@ -244,6 +255,7 @@ namespace ZuneTools
                 if (BookInfo.Length > 0x000C3500) State = BookState.filetoolarge;
                 else State = BookState.problem;
                 Loading.loading = Loading.reading = false;
+                trdr.Close();
                 return;
             }
             Loading.reading = false;
@@ -258,7 +270,7 @@ namespace ZuneTools
                 Array.Clear(finalLines, 0, finalLines.Length);
                 char[] charsToRemove = { ' ', '\n' };
                 try { words = textFile.Split(charsToRemove); }
-                catch { Loading.loading = false; return; }
+                catch { Loading.loading = false; trdr.Close(); return; }
                 textFile = "";
                 if (words[0].StartsWith("<single>")) { singleBook = true; words[0] = words[0].Remove(0, 8); }
                 int j = 0;
@@ -353,14 +365,19 @@ namespace ZuneTools
                 ready = true;
                 total = j;
             }
-            if (Loading.book != book) { trdr.Close(); return; }
-            percent = LoadBookmark(bookPath.Replace(@"\", "-"));
-            NumLinesEnd = (int)((double)percent * (double)total);
-            if (NumLinesEnd < numlines) { NumLinesEnd = numlines; }
-            cur = NumLinesStart = NumLinesEnd - numlines;
-            Loading.loading = false;
-            trdr.Close();
-            State = BookState.read;
+            // Held while the book is shown, so a Back that cancels it comes before or after, not
+            // between the check and the read state.
+            lock (this)
+            {
+                if (Loading.book != book) { trdr.Close(); return; }
+                percent = LoadBookmark(bookPath.Replace(@"\", "-"));
+                NumLinesEnd = (int)((double)percent * (double)total);
+                if (NumLinesEnd < numlines) { NumLinesEnd = numlines; }
+                cur = NumLinesStart = NumLinesEnd - numlines;
+                Loading.loading = false;
+                trdr.Close();
+                State = BookState.read;
+            }
             Array.Clear(words, 0, words.Length);
         }
 
@@ -561,13 +578,16 @@ namespace ZuneTools
                 }
                 if (input.Back_Pressed)
                 {
-                    Loading.percent = 0;
-                    Loading.book = null;
-                    Loading.remaining = 0;
-                    Loading.loading = false;
-                    Loading.reading = false;
-                    State = BookState.choose;
-                    Buttons.back = true;
+                    lock (this)
+                    {
+                        Loading.percent = 0;
+                        Loading.book = null;
+                        Loading.remaining = 0;
+                        Loading.loading = false;
+                        Loading.reading = false;
+                        State = BookState.choose;
+                        Buttons.back = true;
+                    }
                     return;
                 }
             }
@@ -580,12 +600,15 @@ namespace ZuneTools
                 }
                 if (input.Back_Pressed)
                 {
-                    Loading.percent = 0;
-                    Loading.book = null;
-                    Loading.remaining = 0;
-                    Loading.loading = false;
-                    Loading.reading = false;
-                    State = BookState.choose;
+                    lock (this)
+                    {
+                        Loading.percent = 0;
+                        Loading.book = null;
+                        Loading.remaining = 0;
+                        Loading.loading = false;
+                        Loading.reading = false;
+                        State = BookState.choose;
+                    }
                 }
                 return;
             }

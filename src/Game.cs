@@ -376,8 +376,9 @@ namespace ZuneTools
         protected override void Draw(GameTime gameTime)
         {
 
-            // A new SpriteBatch is made every frame.
-            spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(this.GraphicsDevice);
+            // The SpriteBatch is made on the first frame and kept for the frames after it.
+            if (spriteBatch == null)
+                spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(this.GraphicsDevice);
             // All screens draw into the offscreen target, then it is copied to the back buffer
             // with the current rotation.
             graphics.GraphicsDevice.SetRenderTarget(0, renderTarget);

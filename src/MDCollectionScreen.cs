@@ -48,9 +48,12 @@ namespace ZuneTools
             genresMenuEntry = new MenuEntry("Genres: " + this.mediaLibrary.Genres.Count);
             playlistsMenuEntry = new MenuEntry("Playlists: " + this.mediaLibrary.Playlists.Count);
             picturesMenuEntry = new MenuEntry("Pictures: " + this.mediaLibrary.Pictures.Count);
+            // The counts are all read, so the library is released.
+            this.mediaLibrary.Dispose();
 
-            extra1MenuEntry = new MenuEntry("Total Space: " + device.TotalSpace.ToString());
-            extra2MenuEntry = new MenuEntry("Free Space: " + device.FreeSpace.ToString());
+            // Without a chosen device the space rows stay empty.
+            extra1MenuEntry = new MenuEntry("Total Space: " + (device == null ? "" : device.TotalSpace.ToString()));
+            extra2MenuEntry = new MenuEntry("Free Space: " + (device == null ? "" : device.FreeSpace.ToString()));
 
             // Battery values are likewise a snapshot taken when the screen is constructed.
             extra3MenuEntry = new MenuEntry("BatChargeStatus: " + PowerStatus.BatteryChargeStatus.ToString());
@@ -97,7 +100,7 @@ namespace ZuneTools
         }
 
         /// <summary>
-        /// Back pushes a new MDMenuScreen over this screen rather than exiting this one.
+        /// Back puts a new MDMenuScreen in place of this screen.
         /// </summary>
         void backMenuEntry_Selected(object sender, EventArgs e)
         {

@@ -38,7 +38,8 @@ namespace ZuneTools
 
         void MDCollectionMenuEntry_Selected(object sender, EventArgs e)
         {
-            ScreenManager.AddScreen(new MDCollectionScreen());
+            // Each data screen takes this menu's place, and its Back brings a new menu.
+            ScreenManager.AddScreen(new MDCollectionScreen(), this);
         }
         void MDSongMenuEntry_Selected(object sender, EventArgs e)
         {
@@ -48,10 +49,10 @@ namespace ZuneTools
             switch (Microsoft.Xna.Framework.Media.MediaPlayer.State)
             {
                 case Microsoft.Xna.Framework.Media.MediaState.Playing:
-                    ScreenManager.AddScreen(new MDSongScreen());
+                    ScreenManager.AddScreen(new MDSongScreen(), this);
                     break;
                 case Microsoft.Xna.Framework.Media.MediaState.Paused:
-                    ScreenManager.AddScreen(new MDSongScreen());
+                    ScreenManager.AddScreen(new MDSongScreen(), this);
                     break;
                 case Microsoft.Xna.Framework.Media.MediaState.Stopped:
                     ScreenManager.ShowMusicScreen();

@@ -125,8 +125,8 @@ namespace ZuneTools
 
         private void backMenuEntry_selected(object sender, EventArgs e)
         {
-            // Back pushes a fresh MDMenuScreen; this screen is not removed here.
-            ScreenManager.AddScreen(new MDMenuScreen());
+            // Back puts a fresh MDMenuScreen in place of this screen.
+            ScreenManager.AddScreen(new MDMenuScreen(), this);
         }
     }
 

@@ -375,16 +375,16 @@ namespace ZuneTools
         /// </summary>
         protected void increaseNumber(object sender, EventArgs e)
         {
-            int previousnumber = this.MenuEntries[this.selectedEntry].NumberInterval;
+            int previousnumber = this.MenuEntries[this.selectedEntry].ToggleNumber;
             this.MenuEntries[this.selectedEntry].ToggleNumber += this.menuEntries[this.selectedEntry].NumberInterval;
             System.Diagnostics.Trace.Write("\n\n" + previousnumber.ToString() + " has been changed to " + this.menuEntries[this.selectedEntry].ToggleNumber.ToString() + " ( " + previousnumber.ToString() + " + " + this.MenuEntries[this.selectedEntry].NumberInterval.ToString() + ")\n\n");
         }
 
         protected void decreaseNumber(object sender, EventArgs e)
         {
-            int previousnumber = this.MenuEntries[this.selectedEntry].NumberInterval;
+            int previousnumber = this.MenuEntries[this.selectedEntry].ToggleNumber;
             this.MenuEntries[this.selectedEntry].ToggleNumber -= this.menuEntries[this.selectedEntry].NumberInterval;
-            System.Diagnostics.Trace.Write("\n\n" + previousnumber.ToString() + " has been changed to " + this.menuEntries[this.selectedEntry].ToggleNumber.ToString() + " ( " + previousnumber.ToString() + " + " + this.MenuEntries[this.selectedEntry].NumberInterval.ToString() + ")\n\n");
+            System.Diagnostics.Trace.Write("\n\n" + previousnumber.ToString() + " has been changed to " + this.menuEntries[this.selectedEntry].ToggleNumber.ToString() + " ( " + previousnumber.ToString() + " - " + this.MenuEntries[this.selectedEntry].NumberInterval.ToString() + ")\n\n");
         }
 
         /// <summary>

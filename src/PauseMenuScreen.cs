@@ -63,12 +63,15 @@ namespace ZuneTools
         #endregion
 
         /// <summary>
-        /// This overload adds no menu entries. The InputState it builds is never passed to
-        /// OnCancel.
+        /// Builds the same menu entries as the other constructor. The InputState it builds is never
+        /// passed to OnCancel.
         /// </summary>
         public PauseMenuScreen(ScreenManager screenManager)
             : base("Paused")
         {
+            initializeMenu();
+            isinit = true;
+
             // Flag that there is no need for the game to transition
             // off when the pause menu is on top of it.
             IsPopup = true;

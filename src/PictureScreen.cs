@@ -164,9 +164,8 @@ namespace ZuneTools
             // on the time spent loading.
             ScreenManager.Game.ResetElapsedTime();
 
-            // Loads every library picture without album selection. Album mode passed to a
-            // constructor does not change this call.
-            InitializeMediaLibrary(false);
+            // Loads every library picture; in album mode the given album's picture is selected.
+            InitializeMediaLibrary(albumMode);
         }
         void InitializeMediaLibrary(bool havealbum)
         {
@@ -1393,13 +1392,13 @@ namespace ZuneTools
             else if (page == 2)
             {
                 #region Display Picture
-                // The picture is fetched from the library on every frame at full size. Unrotated,
-                // it is stretched to the whole screen without keeping its aspect ratio.
+                // picture11 holds the selected picture at full size. Unrotated, it is stretched to
+                // the whole screen without keeping its aspect ratio.
                 if (!rotatepic)
-                    spriteBatch.Draw(pictures[currentlySelectedPictureIndex].GetTexture(ScreenManager.Game.Services), new Rectangle(0, 0, ScreenManager.ScreenWidth, ScreenManager.ScreenHeight), Color.White);
+                    spriteBatch.Draw(picture11, new Rectangle(0, 0, ScreenManager.ScreenWidth, ScreenManager.ScreenHeight), Color.White);
                
                 else
-                    spriteBatch.Draw(pictures[currentlySelectedPictureIndex].GetTexture(ScreenManager.Game.Services), new Rectangle(ScreenManager.ScreenWidth, 0, ScreenManager.ScreenHeight, ScreenManager.ScreenWidth), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(picture11, new Rectangle(ScreenManager.ScreenWidth, 0, ScreenManager.ScreenHeight, ScreenManager.ScreenWidth), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), SpriteEffects.None, 0f);
                 #endregion
             }
             else if (page == 3)
@@ -1408,10 +1407,10 @@ namespace ZuneTools
                 // Drawn at natural size at the pan offset, so pictures larger than the screen are
                 // only partly visible until panned.
                 if (!rotatepic)
-                    spriteBatch.Draw(pictures[currentlySelectedPictureIndex].GetTexture(ScreenManager.Game.Services), new Vector2(picx, picy), Color.White);
+                    spriteBatch.Draw(picture11, new Vector2(picx, picy), Color.White);
 
                 else
-                    spriteBatch.Draw(pictures[currentlySelectedPictureIndex].GetTexture(ScreenManager.Game.Services), new Vector2(picx, picy), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(picture11, new Vector2(picx, picy), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
 
                 #endregion
             }

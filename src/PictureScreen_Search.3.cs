@@ -25,14 +25,13 @@ namespace ZuneTools
         /// <summary>
         /// Swaps the resource of the selected slot. The picture currently held at
         /// currentlySelectedPictureIndex is released first, then the media library is reloaded so
-        /// the slot can be filled again. currentlySelectedPictureIndex must lie within pictures
-        /// when this runs, since the slot is read before anything else happens.
+        /// the slot can be filled again. Nothing happens while no result is selected.
         /// </summary>
         private void UpdatePictureResource()
         {
             // An empty slot is left as it is, because calling Dispose through a null reference
             // would throw. Only a filled slot is disposed and cleared.
-            if (pictures[SlotIndex(currentlySelectedPictureIndex)] != null)
+            if (SlotIndex(currentlySelectedPictureIndex) > -1 && pictures[SlotIndex(currentlySelectedPictureIndex)] != null)
             {
                 //cleanup
                 pictures[SlotIndex(currentlySelectedPictureIndex)].Dispose();
@@ -43,7 +42,7 @@ namespace ZuneTools
                 pictures[SlotIndex(currentlySelectedPictureIndex)] = null;
             }
 
-            if (currentlySelectedPictureIndex > -1)
+            if (SlotIndex(currentlySelectedPictureIndex) > -1)
             {
                 // After the block above, the slot is always null at this point, so the library is
                 // reloaded whenever this branch is reached. That happens both when the slot held a

@@ -714,9 +714,8 @@ namespace ZuneTools {
 
             spriteBatch = new SpriteBatch(GraphicsDevice);
             
-            // LoadSettings dereferences device right away, but GetDevice above only requests it
-            // asynchronously. This call therefore depends on the device being available by this
-            // point.
+            // GetDevice above only requests the device asynchronously; LoadSettings waits for one
+            // when it has not arrived yet.
             LoadSettings(device);
 
             InitializeMediaLibrary();
@@ -850,10 +849,10 @@ namespace ZuneTools {
 
 
 
-            // inittimer counts frames without confirmed playback and is reset whenever playback is
-            // seen. Once it passes 1000, the playing flag is re-read from the player state, so a
+            // inittimer counts frames while the playing flag is set and is reset whenever playback
+            // is seen. Once it passes 1000, the playing flag is re-read from the player state, so a
             // stop is only noticed after that many frames.
-            if (!playing)
+            if (playing)
                 inittimer++;
 
             //Bgm
@@ -977,9 +976,8 @@ namespace ZuneTools {
         }
 
         /// <summary>
-        /// This is the same cycle as the other overload, but the category comes from the item
-        /// passed in. The inner branch still tests the ItemBeingSet field rather than that
-        /// argument.
+        /// This is the same cycle as the other overload, but the category and the item come from
+        /// the item passed in.
         /// </summary>
         public void AdjustSetting(SettingAdjustmentDirection adjustmentDirection, SettingItem myItemBeingSet)
         {
@@ -990,7 +988,7 @@ namespace ZuneTools {
                 case SettingCategory.Background:
                     if (pictures.Count > 0)
                     {
-                        if (this.ItemBeingSet == SettingItem.Background)
+                        if (myItemBeingSet == SettingItem.Background)
                         {
                             if (adjustmentDirection == SettingAdjustmentDirection.Increment)
                             {
@@ -1147,6 +1145,15 @@ namespace ZuneTools {
         /// </summary>
         public void LoadSettings(StorageDevice device)
         {
+            // The selector begun by GetDevice may not have completed yet, so the device is waited
+            // on here, as SaveSettings does.
+            if (device == null)
+            {
+                IAsyncResult async = Guide.BeginShowStorageDeviceSelector(null, null);
+                while (!async.IsCompleted) { }
+                device = Guide.EndShowStorageDeviceSelector(async);
+            }
+
             //First open the save container.
             StorageContainer myContainer = device.OpenContainer("ZuneTools");
 
@@ -1170,17 +1177,18 @@ namespace ZuneTools {
                 }
                 try
                 {
-                    //Open the file in question.
-                    FileStream fileStream = File.Open(filename, FileMode.Open);
+                    //Open the file in question. The using block closes it when deserializing fails.
+                    using (FileStream fileStream = File.Open(filename, FileMode.Open))
+                    {
+                        //We're using an XmlSerializer to help us get this thing done!
+                        XmlSerializer serializer = new XmlSerializer(typeof(ZTSettings));
 
-                    //We're using an XmlSerializer to help us get this thing done!
-                    XmlSerializer serializer = new XmlSerializer(typeof(ZTSettings));
+                        //WE're deserializing it, so we are getting our data from the stream, in general.
+                        settings = serializer.Deserialize(fileStream) as ZTSettings;
 
-                    //WE're deserializing it, so we are getting our data from the stream, in general.
-                    settings = serializer.Deserialize(fileStream) as ZTSettings;
-
-                    //Finally, please close the stream, as I have things I need to do.
-                    fileStream.Close();
+                        //Finally, please close the stream, as I have things I need to do.
+                        fileStream.Close();
+                    }
                 }
                 catch(Exception e)
                 {
@@ -1702,7 +1710,7 @@ namespace ZuneTools {
                     if (in_font.MeasureString(worditer).X + in_font.MeasureString(currentline + " ").X > screenwidthint)
                     {
                         newstring = newstring + currentline + "\n";
-                        currentline = worditer + " ";
+                        currentline = worditer;
                         worditer = "";
                     }
                     else

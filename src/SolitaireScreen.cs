@@ -280,14 +280,14 @@ namespace ZuneTools
                     if (deckindex == 1) 
                         draw3status--;
 
-                    // Lifting from a foundation undoes its points: -5 in Vegas scoring and -15
+                    // Lifting from a foundation undoes its points: -5 in Vegas scoring and -10
                     // otherwise. This balances the +5 or +10 given when the card is put back
                     // there.
                     if (deckindex > 8)
                     {
                         if (ScreenManager.solitairescore == 2)
                             addScore(-5);
-                        else addScore(-15);
+                        else addScore(-10);
                     }
 
                     deckMod.removeTopCard(deck);
@@ -2177,8 +2177,8 @@ namespace ZuneTools
         /// </summary>
         private void DrawString(SpriteFont font, string text, Vector2 position, Color color)
         {
-            this.ScreenManager.SpriteBatch.DrawString(this.ScreenManager.Segoe10, text, (new Vector2(position.X + 1f, position.Y + 1f)), Color.Black);
-            this.ScreenManager.SpriteBatch.DrawString(this.ScreenManager.Segoe10, text, position, color);
+            this.ScreenManager.SpriteBatch.DrawString(font, text, (new Vector2(position.X + 1f, position.Y + 1f)), Color.Black);
+            this.ScreenManager.SpriteBatch.DrawString(font, text, position, color);
         }
 
         /// <summary>

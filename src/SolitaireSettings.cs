@@ -42,10 +42,13 @@ namespace ZuneTools
         int oricumscore;
 
         /// <summary>
-        /// Null until the first Draw. It is used both as the storage handle and as the marker for
-        /// first-time setup.
+        /// Null until the first Draw, and after it too when no storage device is available.
         /// </summary>
         StorageDevice device;
+        /// <summary>
+        /// Set by the first Draw, so the baselines are captured once even without a device.
+        /// </summary>
+        bool isinitialized = false;
         #endregion
 
         #region Initialization
@@ -726,12 +729,14 @@ namespace ZuneTools
 
         public override void Draw(GameTime gameTime)
         {
-            // The device stays null until the first draw, so this block runs once per screen. Until
+            // The device stays null until the first draw, and isinitialized keeps this block to
+            // one run per screen when no device is available either. Until
             // a game has read the saved options, they are read from storage here; then the
             // current settings are copied as the baseline that DoneActivated compares against,
             // and every entry's text is filled in.
-            if (device == null)
+            if (device == null && !isinitialized)
             {
+                isinitialized = true;
                 device = ScreenManager.Device;
                 if (!ScreenManager.solitaireoptionsloaded)
                 {

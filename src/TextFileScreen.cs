@@ -101,7 +101,7 @@ namespace ZuneTools
                 thaY1 -= 2;
             }
             if( GamePad.GetState( PlayerIndex.One ).DPad.Left == ButtonState.Pressed ) {
-                thaX1 = 1;
+                thaX1++;
             }
             if( GamePad.GetState( PlayerIndex.One ).DPad.Right == ButtonState.Pressed ) {
                 thaX1--;

@@ -97,7 +97,7 @@ namespace ZuneTools
             }
             if (GamePad.GetState(PlayerIndex.One).DPad.Left == ButtonState.Pressed)
             {
-                this.thaX1 = 1;
+                this.thaX1 += 1;
             }
             if (GamePad.GetState(PlayerIndex.One).DPad.Right == ButtonState.Pressed)
             {

@@ -143,7 +143,7 @@ namespace Microsoft.Xna.Framework.Media
     /// <summary>
     /// The device's library, read once a run from the device folder.
     /// </summary>
-    public class MediaLibrary
+    public class MediaLibrary : IDisposable
     {
         static MediaLibrary loaded;
         List<Song> songs = new List<Song>();
@@ -175,6 +175,11 @@ namespace Microsoft.Xna.Framework.Media
         public PlaylistCollection Playlists { get { return new PlaylistCollection(playlists); } }
         public PictureCollection Pictures { get { return new PictureCollection(pictures); } }
         public PictureAlbum RootPictureAlbum { get { return root; } }
+
+        /// <summary>
+        /// The library read from the device folder holds nothing to release.
+        /// </summary>
+        public void Dispose() { }
 
         static T Named<T>(List<T> list, string name, Func<T, string> nameOf, Func<T> make)
         {

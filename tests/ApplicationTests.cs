@@ -54,6 +54,18 @@ public class ApplicationTests
         Assert.Contains("\"word word word line22 word\" 20,20", screens[1]);
     }
 
+    [Fact]
+    public void ABookInTheMainFolderIsListedAboveTheFoldersAndOpens()
+    {
+        using var device = new Device();
+        string program = device.ProgramWithBooks(("loose.txt", "hello there"), ("Novels/first.txt", Book(3, 0)));
+        var screens = Device.Screens(device.Run(Open + "a; wait 60; screen; a; " + Load + "screen", program));
+        Assert.Contains("\"loose.txt\" 88,42", screens[0]);
+        Assert.Contains("\"(Novels)\" 92,66", screens[0]);
+        Assert.Contains("\"first.txt\"", screens[0]);
+        Assert.Contains("\"hello there\" 20,20", screens[1]);
+    }
+
     static string BarWidth(string screen) => Regex.Match(screen, @"\[Sprites/loadingbar2\] 26,110 (\d+)x").Groups[1].Value;
 
     [Fact]

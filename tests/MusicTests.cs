@@ -166,13 +166,20 @@ public class MusicTests
         Assert.Contains("\"Genre: Rock\"", screens[0]);
         Assert.DoesNotContain("Master Volume Screen", screens[0]);
         Assert.Contains("\"Song Two\"", screens[1]);
+        // The song screen's Back entry puts the metadata menu in its place; leaving that menu
+        // comes back to Now Playing.
+        screens = Device.Screens(device.Run(Songs + "a; up; up; a; wait 20; up; a; wait 20; screen; back; wait 20; screen"));
+        Assert.Contains("\"Metadata\"", screens[0]);
+        Assert.DoesNotContain("Now Playing Data", screens[1]);
+        Assert.Contains("\"Song One\"", screens[1]);
     }
 
     [Fact]
     public void MetadataCountsTheCollection()
     {
         using var device = Library();
-        string screen = Device.Screens(device.Run("wait 20; up; up; up; up; a; wait 20; up; up; a; wait 20; a; wait 20; screen"))[0];
+        var screens = Device.Screens(device.Run("wait 20; up; up; up; up; a; wait 20; up; up; a; wait 20; a; wait 20; screen; up; a; wait 20; back; wait 20; screen"));
+        string screen = screens[0];
         Assert.Contains("\"Songs: 3\"", screen);
         Assert.Contains("\"Albums: 2\"", screen);
         Assert.Contains("\"Artists: 2\"", screen);
@@ -180,6 +187,19 @@ public class MusicTests
         Assert.Contains("\"Playlists: 1\"", screen);
         Assert.Contains("\"Pictures: 1\"", screen);
         Assert.Contains("\"BatLifePercent: 100\"", screen);
+        // Back leads to a metadata menu in the statistics' place, so leaving it reaches Applications.
+        Assert.Contains("\"Applications\"", screens[1]);
+    }
+
+    [Fact]
+    public void AfterTheLastSongEndsNowPlayingShowsTheLogoAgain()
+    {
+        using var device = Library();
+        device.Songs("Song One|Artist A|Album X|Rock|0:02|1");
+        var screens = Device.Screens(device.Run(Songs + "wait 20; screen; wait 1100; screen"));
+        Assert.Contains("[Music/Art/Album X.png]", screens[0]);
+        Assert.DoesNotContain("Album X.png", screens[1]);
+        Assert.Contains("[Sprites/ztlogo1]", screens[1]);
     }
 
     [Fact]

@@ -66,13 +66,15 @@ public class StartTests
         using var device = new Device(withPicture: false);
         const string black = "[Sprites/black] 0,0 240x320\n";
         // The main menu, Pictures, Now Playing, the book reader and the phone book's contacts.
-        var screens = Device.Screens(device.Run("wait 20; screen; down; down; down; a; wait 60; screen; back; wait 40; a; wait 30; screen; back; wait 40; "
+        var screens = Device.Screens(device.Run("wait 20; screen; down; down; down; a; wait 60; left; wait 2; screen; back; wait 40; a; wait 30; screen; back; wait 40; "
             + "up; up; up; up; a; wait 20; a; wait 60; screen; a; wait 40; down; a; wait 20; down; a; wait 60; screen"));
         Assert.StartsWith(black, screens[0]);
         Assert.Contains("Welcome, Bob Dole!", screens[0]);
         Assert.StartsWith(black, screens[1]);
-        Assert.Contains("\"No pictures found\"", screens[1]);
+        // Left on the empty grid leaves no picture chosen, and the logo of its tiles stays drawable.
+        Assert.Contains("\"No picture chosen\"", screens[1]);
         Assert.Contains("\"No Music Playing\"", screens[2]);
+        Assert.Contains("[Sprites/ztlogo1] 80,100 80x80", screens[2]);
         Assert.StartsWith(black, screens[3]);
         Assert.Contains("There are no files to view!", screens[3]);
         Assert.StartsWith(black, screens[4]);

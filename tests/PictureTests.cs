@@ -25,7 +25,7 @@ public class PictureTests
     {
         using var device = Pictures();
         var screens = Device.Screens(device.Run(Open + "screen; right; wait 2; screen; up; wait 2; screen; up; wait 2; screen; "
-            + "up; up; wait 2; screen; down; wait 2; screen; down; wait 2; screen; left; wait 2; screen; back; wait 40; screen"));
+            + "up; up; wait 2; screen; down; wait 2; screen; down; wait 2; screen; left; wait 2; screen; left; left; down; wait 2; screen; back; wait 40; screen"));
         Assert.Contains("[Pictures/Beach/b0.png] 12,12 75x75", screens[0]);
         Assert.Contains("[Pictures/Beach/b1.png] 67,12 50x50", screens[0]);
         Assert.Contains("\"Picture: 1/9\"", screens[0]);
@@ -36,7 +36,9 @@ public class PictureTests
         Assert.Contains("\"Picture: 5/9\"", screens[5]);
         Assert.Contains("\"Picture: 9/9\"", screens[6]);
         Assert.Contains("\"cat2\"", screens[7]);
-        Assert.Contains("Welcome, Bob Dole!", screens[8]);
+        // Down from the sixth picture stops at the last one.
+        Assert.Contains("\"Picture: 9/9\"", screens[8]);
+        Assert.Contains("Welcome, Bob Dole!", screens[9]);
     }
 
     [Fact]

@@ -182,6 +182,10 @@ public class SolitaireTests
         Assert.Contains("\"Time: ", screens[0]);
         // Draw three fans three cards on the waste.
         Assert.Equal(3, Cards(screens[1]).Count(c => c.Y == 10 && c.X >= 50 && c.X <= 80 && c.FaceUp));
+        // Options left as they were keep the Vegas balance for the next deal.
+        screens = Device.Screens(device.Run(Deal + "; guide; wait 3; back; wait 20; up; a; wait 60; " + options.Substring(8)
+            + "down; down; down; down; down; down; down; down; down; a; wait 30; back; wait 60; up; up; up; up; up; a; wait 20; a; wait 90; screen"));
+        Assert.Contains("\"Balance: ($104)\"", screens[0]);
     }
 
     [Fact]
@@ -239,5 +243,9 @@ public class SolitaireTests
         Assert.Equal(new[] { "(sound Sounds/select)", "[pad] 30,60" }, drawn);
         pad.Release();
         Assert.Empty(Stand.Frame(() => pad.Draw(batch, new Vector2(30, 60))));
+        // A down-style pad draws itself on the press, where it was last drawn.
+        var down = new RepeaterButton(new Texture2D("down", 40, 40), 0.5f, true);
+        Stand.Frame(() => down.Draw(batch, new Vector2(70, 20)));
+        Assert.Equal(new[] { "[down] 70,20" }, Stand.Frame(() => down.Press(false)));
     }
 }

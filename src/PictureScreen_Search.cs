@@ -26,6 +26,11 @@ namespace ZuneTools
         private SpriteFont gameFont;
         private Texture2D userbackground;
         private Texture2D box;
+        /// <summary>
+        /// The picture that pages 2 and 3 show, at full size, and its position in pictures.
+        /// </summary>
+        private Texture2D fullpicture;
+        private int fullpictureindex = -1;
 
         private MediaLibrary mediaLibrary;
         /// <summary>
@@ -233,6 +238,15 @@ namespace ZuneTools
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
             int selected = SlotIndex(currentlySelectedPictureIndex);
 
+            // The picture is loaded once for a new selection, and the one before it is released.
+            if (page != 1 && selected != -1 && selected != fullpictureindex)
+            {
+                if (fullpicture != null)
+                    fullpicture.Dispose();
+                fullpicture = pictures[selected].GetTexture(ScreenManager.Game.Services);
+                fullpictureindex = selected;
+            }
+
             spriteBatch.Begin();
             spriteBatch.Draw(userbackground, backgroundRectangle, Color.White);
             spriteBatch.Draw(ScreenManager.BacklightShade, backgroundRectangle, Color.White);
@@ -262,16 +276,16 @@ namespace ZuneTools
             else if (page == 2)
             {
                 if (!rotatepic)
-                    spriteBatch.Draw(pictures[selected].GetTexture(ScreenManager.Game.Services), new Rectangle(0, 0, ScreenManager.ScreenWidth, ScreenManager.ScreenHeight), Color.White);
+                    spriteBatch.Draw(fullpicture, new Rectangle(0, 0, ScreenManager.ScreenWidth, ScreenManager.ScreenHeight), Color.White);
                 else
-                    spriteBatch.Draw(pictures[selected].GetTexture(ScreenManager.Game.Services), new Rectangle(ScreenManager.ScreenWidth, 0, ScreenManager.ScreenHeight, ScreenManager.ScreenWidth), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(fullpicture, new Rectangle(ScreenManager.ScreenWidth, 0, ScreenManager.ScreenHeight, ScreenManager.ScreenWidth), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), SpriteEffects.None, 0f);
             }
             else if (page == 3)
             {
                 if (!rotatepic)
-                    spriteBatch.Draw(pictures[selected].GetTexture(ScreenManager.Game.Services), new Vector2(picx, picy), Color.White);
+                    spriteBatch.Draw(fullpicture, new Vector2(picx, picy), Color.White);
                 else
-                    spriteBatch.Draw(pictures[selected].GetTexture(ScreenManager.Game.Services), new Vector2(picx, picy), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(fullpicture, new Vector2(picx, picy), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
             }
 
             spriteBatch.End();

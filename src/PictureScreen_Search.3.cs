@@ -29,25 +29,28 @@ namespace ZuneTools
         /// </summary>
         private void UpdatePictureResource()
         {
+            // The position in pictures of the selected result, -1 for none; looked up once.
+            int slot = SlotIndex(currentlySelectedPictureIndex);
+
             // An empty slot is left as it is, because calling Dispose through a null reference
             // would throw. Only a filled slot is disposed and cleared.
-            if (SlotIndex(currentlySelectedPictureIndex) > -1 && pictures[SlotIndex(currentlySelectedPictureIndex)] != null)
+            if (slot > -1 && pictures[slot] != null)
             {
                 //cleanup
-                pictures[SlotIndex(currentlySelectedPictureIndex)].Dispose();
+                pictures[slot].Dispose();
                 // The slot is cleared right after Dispose so it never keeps pointing at a disposed
                 // object, and so the null test below treats it as empty. Dispose must come first,
                 // because once the field is cleared the object can no longer be reached here to
                 // release it.
-                pictures[SlotIndex(currentlySelectedPictureIndex)] = null;
+                pictures[slot] = null;
             }
 
-            if (SlotIndex(currentlySelectedPictureIndex) > -1)
+            if (slot > -1)
             {
                 // After the block above, the slot is always null at this point, so the library is
                 // reloaded whenever this branch is reached. That happens both when the slot held a
                 // picture that was just disposed and when it was already empty.
-                if (pictures[SlotIndex(currentlySelectedPictureIndex)] == null)
+                if (pictures[slot] == null)
                 {
                     // The reload runs only after the old picture in this slot has been disposed
                     // and the slot cleared. The old resource is therefore already released when

@@ -106,5 +106,13 @@ namespace ZuneTools
         {
             this.ScreenManager.AddScreen(new MDMenuScreen(), this);
         }
+
+        /// <summary>
+        /// The pad's Back does what the Back entry does.
+        /// </summary>
+        protected override void OnCancel()
+        {
+            this.ScreenManager.AddScreen(new MDMenuScreen(), this);
+        }
     }
 }

@@ -128,6 +128,14 @@ namespace ZuneTools
             // Back puts a fresh MDMenuScreen in place of this screen.
             ScreenManager.AddScreen(new MDMenuScreen(), this);
         }
+
+        /// <summary>
+        /// The pad's Back does what the Back entry does.
+        /// </summary>
+        protected override void OnCancel()
+        {
+            ScreenManager.AddScreen(new MDMenuScreen(), this);
+        }
     }
 
 }

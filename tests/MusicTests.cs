@@ -178,7 +178,7 @@ public class MusicTests
     public void MetadataCountsTheCollection()
     {
         using var device = Library();
-        var screens = Device.Screens(device.Run("wait 20; up; up; up; up; a; wait 20; up; up; a; wait 20; a; wait 20; screen; up; a; wait 20; back; wait 20; screen"));
+        var screens = Device.Screens(device.Run("wait 20; up; up; up; up; a; wait 20; up; up; a; wait 20; a; wait 20; screen; up; a; wait 20; back; wait 20; screen; a; wait 20; a; wait 20; back; wait 20; screen"));
         string screen = screens[0];
         Assert.Contains("\"Songs: 3\"", screen);
         Assert.Contains("\"Albums: 2\"", screen);
@@ -189,6 +189,8 @@ public class MusicTests
         Assert.Contains("\"BatLifePercent: 100\"", screen);
         // Back leads to a metadata menu in the statistics' place, so leaving it reaches Applications.
         Assert.Contains("\"Applications\"", screens[1]);
+        // The pad's Back on the statistics leads to the metadata menu too.
+        Assert.Contains("\"Metadata\" 10,10", screens[2]);
     }
 
     [Fact]

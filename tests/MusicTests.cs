@@ -161,7 +161,8 @@ public class MusicTests
     public void ViewSongInfoClosesTheBladeAndShowsTheSong()
     {
         using var device = Library();
-        var screens = Device.Screens(device.Run(Songs + "a; up; up; a; wait 20; screen; back; wait 20; right; wait 5; screen"));
+        // The pad's Back does what the song screen's Back entry does: the metadata menu, then Now Playing.
+        var screens = Device.Screens(device.Run(Songs + "a; up; up; a; wait 20; screen; back; wait 20; back; wait 20; right; wait 5; screen"));
         Assert.Contains("\"Song: Song One\"", screens[0]);
         Assert.Contains("\"Genre: Rock\"", screens[0]);
         Assert.DoesNotContain("Master Volume Screen", screens[0]);

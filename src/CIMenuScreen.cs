@@ -12,30 +12,30 @@ namespace ZuneTools
         /// </summary>
         public CIMenuScreen() : base("Credits and Instructions")
         {
-            var menuEntry = new MenuEntry("Credits");
-            var entry2 = new MenuEntry("General Instructions");
-            var entry3 = new MenuEntry("Now Playing Instructions");
-            var entry4 = new MenuEntry("PhoneBook Instructions");
-            var entry5 = new MenuEntry("BatteryLow Instructions");
-            var entry6 = new MenuEntry("Calculator Instructions");
-            var entry7 = new MenuEntry("Magic Ball Instructions");
-            var entry8 = new MenuEntry("Back");
-            menuEntry.Selected += new EventHandler<EventArgs>(this.CreditsMenuEntry_Selected);
-            entry2.Selected += new EventHandler<EventArgs>(this.instGenMenuEntry_Selected);
-            entry3.Selected += new EventHandler<EventArgs>(this.instNPMenuEntry_Selected);
-            entry4.Selected += new EventHandler<EventArgs>(this.instPBMenuEntry_Selected);
-            entry5.Selected += new EventHandler<EventArgs>(this.instBLMenuEntry_Selected);
-            entry6.Selected += new EventHandler<EventArgs>(this.instCAMenuEntry_Selected);
-            entry7.Selected += new EventHandler<EventArgs>(this.instMBMenuEntry_Selected);
-            entry8.Selected += new EventHandler<EventArgs>(this.backMenuEntry_Selected);
-            MenuEntries.Add(menuEntry);
-            MenuEntries.Add(entry2);
-            MenuEntries.Add(entry3);
-            MenuEntries.Add(entry4);
-            MenuEntries.Add(entry5);
-            MenuEntries.Add(entry6);
-            MenuEntries.Add(entry7);
-            MenuEntries.Add(entry8);
+            var creditsMenuEntry = new MenuEntry("Credits");
+            var instGenMenuEntry = new MenuEntry("General Instructions");
+            var instNPMenuEntry = new MenuEntry("Now Playing Instructions");
+            var instPBMenuEntry = new MenuEntry("PhoneBook Instructions");
+            var instBLMenuEntry = new MenuEntry("BatteryLow Instructions");
+            var instCAMenuEntry = new MenuEntry("Calculator Instructions");
+            var instMBMenuEntry = new MenuEntry("Magic Ball Instructions");
+            var backMenuEntry = new MenuEntry("Back");
+            creditsMenuEntry.Selected += CreditsMenuEntry_Selected;
+            instGenMenuEntry.Selected += instGenMenuEntry_Selected;
+            instNPMenuEntry.Selected += instNPMenuEntry_Selected;
+            instPBMenuEntry.Selected += instPBMenuEntry_Selected;
+            instBLMenuEntry.Selected += instBLMenuEntry_Selected;
+            instCAMenuEntry.Selected += instCAMenuEntry_Selected;
+            instMBMenuEntry.Selected += instMBMenuEntry_Selected;
+            backMenuEntry.Selected += backMenuEntry_Selected;
+            MenuEntries.Add(creditsMenuEntry);
+            MenuEntries.Add(instGenMenuEntry);
+            MenuEntries.Add(instNPMenuEntry);
+            MenuEntries.Add(instPBMenuEntry);
+            MenuEntries.Add(instBLMenuEntry);
+            MenuEntries.Add(instCAMenuEntry);
+            MenuEntries.Add(instMBMenuEntry);
+            MenuEntries.Add(backMenuEntry);
         }
 
         private void CreditsMenuEntry_Selected(object sender, EventArgs e)

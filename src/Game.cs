@@ -29,10 +29,10 @@ namespace ZuneTools
         Vector2 position = new Vector2(120, 100);
         bool keyrpressed = false;
         bool wasrotated = false;
-        int varx1 = 120;
-        int vary1 = 160;
-        int varx2 = 120;
-        int vary2 = 160;
+        int targetX = 120;
+        int targetY = 160;
+        int originX = 120;
+        int originY = 160;
         float rotation = 0;
         RenderTarget2D renderTarget;
         bool iserror;
@@ -315,10 +315,10 @@ namespace ZuneTools
                 {
                     // The texture is turned 90 degrees around origin (120, 80) and drawn at (160,
                     // 120).
-                    varx1 = 160;
-                    vary1 = 120;
-                    varx2 = 120;
-                    vary2 = 80;
+                    targetX = 160;
+                    targetY = 120;
+                    originX = 120;
+                    originY = 80;
                     rotation = MathHelper.PiOver2;
                     Trace.Write("Screen has been rotated to Horizontal.\n\n");
                     // Apply our backbuffer changes
@@ -329,10 +329,10 @@ namespace ZuneTools
             {
                 if (wasrotated)
                 {
-                    varx1 = 0;
-                    vary1 = 0;
-                    varx2 = 0;
-                    vary2 = 0;
+                    targetX = 0;
+                    targetY = 0;
+                    originX = 0;
+                    originY = 0;
                     rotation = 0;
                     Trace.Write("Screen has been rotated to Vertical.\n\n");
                     // Apply our backbuffer changes
@@ -388,7 +388,7 @@ namespace ZuneTools
 
             // Copies a 320 by 320 region; at rotation 0 with origin (0, 0) it lands unrotated at
             // the top left.
-            spriteBatch.Draw(renderTarget.GetTexture(), new Vector2(varx1, vary1), new Rectangle(0, 0, 320, 320), Color.White, rotation, new Vector2(varx2, vary2), 1, SpriteEffects.None, 0);
+            spriteBatch.Draw(renderTarget.GetTexture(), new Vector2(targetX, targetY), new Rectangle(0, 0, 320, 320), Color.White, rotation, new Vector2(originX, originY), 1, SpriteEffects.None, 0);
 
 
             spriteBatch.End();

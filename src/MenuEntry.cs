@@ -330,54 +330,34 @@ namespace ZuneTools
 
             Color color = isSelected ? color_hover : color_menu;
 
-            double time = gameTime.TotalGameTime.TotalSeconds;
-            ScreenManager sb = screen.ScreenManager;
-            // Sin lies between -1 and 1, so pulsate lies between 0 and 2.
-            float pulsate = (float)Math.Sin(time * 6) + 1;
-            int poz = (int)position.Y;
-            int dsp = (int)position.Y + 10;
+            ScreenManager screenManager = screen.ScreenManager;
+            int entryTop = (int)position.Y;
+            int bigBarTop = (int)position.Y + 10;
             // The bar spans the full screen width and is offset from the entry's top Y. For
             // example, Y = 100 gives an 18-pixel bar from 102, a big-entry bar from 110, and a
             // bigger-entry bar from 100.
-            var barvector = new Rectangle(0, poz + 2, sb.ScreenWidth, 18);
-            var BigentryBarVector = new Rectangle(0, dsp, sb.ScreenWidth, 35);
-            var biggerentryvector = new Rectangle(0, dsp - 10, sb.ScreenWidth, 40);
+            var barRectangle = new Rectangle(0, entryTop + 2, screenManager.ScreenWidth, 18);
+            var bigEntryBarRectangle = new Rectangle(0, bigBarTop, screenManager.ScreenWidth, 35);
+            var biggerEntryBarRectangle = new Rectangle(0, bigBarTop - 10, screenManager.ScreenWidth, 40);
 
-            // Scale varies from 1 to 1.1 while the entry is fully selected. It is not passed to
-            // DrawString, so the text is drawn at normal size.
-            float scale = 1 + pulsate * 0.05f * selectionFade;
-
-            SpriteBatch spriteBatch = sb.SpriteBatch;
-            SpriteFont segoeFont = sb.Segoe12;
-            SpriteFont menufont = sb.menuFont;
-            SpriteFont backup1 = sb.backupFont1;
-            SpriteFont backup2 = sb.backupFont2;
-            SpriteFont backup3 = sb.backupFont3;
-            Vector2 ByeBye;
-            // ByeBye is computed here but is not used by the drawing calls below.
-            if (bigEntry == true)
-            {
-                ByeBye = new Vector2(0, menufont.LineSpacing + select);
-            }
-            else
-            {
-                ByeBye = new Vector2(0, segoeFont.LineSpacing / 2 + select);
-            }
+            SpriteBatch spriteBatch = screenManager.SpriteBatch;
+            SpriteFont segoeFont = screenManager.Segoe12;
+            SpriteFont menufont = screenManager.menuFont;
 
             // The bar is drawn before the text so that the label is rendered on top of it.
             if (isSelected == true)
             {
                 if (bigEntry == false && biggerEntry == false)
                 {
-                    spriteBatch.Draw(hoverbartext, barvector, color_bar);
+                    spriteBatch.Draw(hoverbartext, barRectangle, color_bar);
                 }
                 else if(bigEntry == true)
                 {
-                    spriteBatch.Draw(hoverbartext, BigentryBarVector, color_bar);
+                    spriteBatch.Draw(hoverbartext, bigEntryBarRectangle, color_bar);
                 }
                 else if (biggerEntry == true)
                 {
-                    spriteBatch.Draw(hoverbartext, biggerentryvector, color_bar);
+                    spriteBatch.Draw(hoverbartext, biggerEntryBarRectangle, color_bar);
                 }
             }
             if (bigEntry == true)

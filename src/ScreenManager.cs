@@ -1247,14 +1247,12 @@ namespace ZuneTools {
 
         public void NYEMessage()
         {
-            MessageBoxScreen nye = new MessageBoxScreen("Sorry!", "This feature has not yet been\nimplemented.", false);
-            AddScreen(nye);
+            AddScreen(new MessageBoxScreen("Sorry!", "This feature has not yet been\nimplemented.", false));
         }
 
         public void ZOMessage()
         {
-            MessageBoxScreen nye = new MessageBoxScreen("Sorry!", "This feature is not available on x86.", false);
-            AddScreen(nye);
+            AddScreen(new MessageBoxScreen("Sorry!", "This feature is not available on x86.", false));
         }
 
         public void ShowMusicScreen()
@@ -1303,54 +1301,54 @@ namespace ZuneTools {
         /// <summary>
         /// Seeds the user copy from the title's Content/Textfiles when overwrite is set or when no
         /// copy exists yet, then appends each line of that copy to the caller's list. When
-        /// containerfolderload is non-null, the file lives in that subfolder of the container.
+        /// containerfolder is non-null, the file lives in that subfolder of the container.
         /// Nothing happens when no device is returned.
         /// </summary>
-        public void LoadPreTextFile(string textfileload, string containerfolderload, List<string> textstringload, bool overwriteload)
+        public void LoadPreTextFile(string textfile, string containerfolder, List<string> lines, bool overwrite)
         {
 
             IAsyncResult x = Guide.BeginShowStorageDeviceSelector(null, null);
             while (!x.IsCompleted) { }
             StorageDevice device = Guide.EndShowStorageDeviceSelector(x);
 
-            string myFolder = "";
-            if (containerfolderload != null)
+            string filePath = "";
+            if (containerfolder != null)
             {
-                myFolder = containerfolderload + "/" + textfileload;
+                filePath = containerfolder + "/" + textfile;
             }
             else
             {
-                myFolder = textfileload;
+                filePath = textfile;
             }
 
             if (device != null)
             {
                 StorageContainer myContainer = device.OpenContainer("ZuneTools");
-                if (containerfolderload != null)
+                if (containerfolder != null)
                 {
-                    if (!Directory.Exists(Path.Combine(myContainer.Path, containerfolderload)))
+                    if (!Directory.Exists(Path.Combine(myContainer.Path, containerfolder)))
                     {
-                        Directory.CreateDirectory(Path.Combine(myContainer.Path, containerfolderload));
+                        Directory.CreateDirectory(Path.Combine(myContainer.Path, containerfolder));
                     }
                 }
 
-                if (overwriteload)
-                    File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfileload + ".txt", Path.Combine(myContainer.Path, myFolder + ".txt"), true);
+                if (overwrite)
+                    File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfile + ".txt", Path.Combine(myContainer.Path, filePath + ".txt"), true);
                 else
                 {
-                    if (!File.Exists(Path.Combine(myContainer.Path, myFolder + ".txt")))
+                    if (!File.Exists(Path.Combine(myContainer.Path, filePath + ".txt")))
                     {
-                        File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfileload + ".txt", Path.Combine(myContainer.Path, myFolder + ".txt"), true);
+                        File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfile + ".txt", Path.Combine(myContainer.Path, filePath + ".txt"), true);
                     }
                 }
 
                 StreamReader sr = null;
 
-                sr = new StreamReader(Path.Combine(myContainer.Path, myFolder + ".txt"));
+                sr = new StreamReader(Path.Combine(myContainer.Path, filePath + ".txt"));
                 string line;
 
                 while ((line = sr.ReadLine()) != null)
-                    textstringload.Add(line);
+                    lines.Add(line);
 
                 if (sr != null)
                 {
@@ -1366,57 +1364,55 @@ namespace ZuneTools {
         /// Copies the file the same way as LoadPreTextFile, then returns its text with each line
         /// ended by "\n". An empty string is returned when there is no device.
         /// </summary>
-        public string LoadTextFile(string textfileload, string containerfolderload, bool overwriteload)
+        public string LoadTextFile(string textfile, string containerfolder, bool overwrite)
         {
             IAsyncResult x = Guide.BeginShowStorageDeviceSelector(null, null);
             while (!x.IsCompleted) { }
             StorageDevice device = Guide.EndShowStorageDeviceSelector(x);
 
-            string LoadTextFromFile;
+            string line;
 
-            List<string> textstring = new List<string>();
-
-            string myFolder = "";
+            string filePath = "";
 
             string textdocument = "";
 
-            if (containerfolderload != null)
+            if (containerfolder != null)
             {
-                myFolder = containerfolderload + "/" + textfileload;
+                filePath = containerfolder + "/" + textfile;
             }
             else
             {
-                myFolder = textfileload;
+                filePath = textfile;
             }
 
 
             if (device != null)
             {
                 StorageContainer myContainer = device.OpenContainer("ZuneTools");
-                if (containerfolderload != null)
+                if (containerfolder != null)
                 {
-                    if (!Directory.Exists(Path.Combine(myContainer.Path, containerfolderload)))
+                    if (!Directory.Exists(Path.Combine(myContainer.Path, containerfolder)))
                     {
-                        Directory.CreateDirectory(Path.Combine(myContainer.Path, containerfolderload));
+                        Directory.CreateDirectory(Path.Combine(myContainer.Path, containerfolder));
                     }
                 }
 
-                if (overwriteload)
-                    File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfileload + ".txt", Path.Combine(myContainer.Path, myFolder + ".txt"), true);
+                if (overwrite)
+                    File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfile + ".txt", Path.Combine(myContainer.Path, filePath + ".txt"), true);
                 else
                 {
-                    if (!File.Exists(Path.Combine(myContainer.Path, myFolder + ".txt")))
+                    if (!File.Exists(Path.Combine(myContainer.Path, filePath + ".txt")))
                     {
-                        File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfileload + ".txt", Path.Combine(myContainer.Path, myFolder + ".txt"), true);
+                        File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfile + ".txt", Path.Combine(myContainer.Path, filePath + ".txt"), true);
                     }
                 }
 
                 StreamReader sr = null;
 
-                sr = new StreamReader(Path.Combine(myContainer.Path, myFolder + ".txt"));
+                sr = new StreamReader(Path.Combine(myContainer.Path, filePath + ".txt"));
 
-                while ((LoadTextFromFile = sr.ReadLine()) != null)
-                    textdocument = textdocument + LoadTextFromFile + "\n";
+                while ((line = sr.ReadLine()) != null)
+                    textdocument = textdocument + line + "\n";
 
                 if (sr != null)
                 {
@@ -1434,56 +1430,56 @@ namespace ZuneTools {
 
         /// <summary>
         /// The bundled file is seeded first, but the writer then truncates it. The result holds
-        /// exactly the given lines, then savestringsave1, then a dashed separator.
+        /// exactly the given lines, then savestring, then a dashed separator.
         /// </summary>
-        public void SaveTextFile(string textfilesave1, string containerfoldersave1, List<string> textstringsave1, bool overwritesave1, string savestringsave1)
+        public void SaveTextFile(string textfile, string containerfolder, List<string> lines, bool overwrite, string savestring)
         {
 
             IAsyncResult x = Guide.BeginShowStorageDeviceSelector(null, null);
             while (!x.IsCompleted) { }
             StorageDevice device = Guide.EndShowStorageDeviceSelector(x);
 
-            string myFolder = "";
-            if (containerfoldersave1 != null)
+            string filePath = "";
+            if (containerfolder != null)
             {
-                myFolder = containerfoldersave1 + "/" + textfilesave1;
+                filePath = containerfolder + "/" + textfile;
             }
             else
             {
-                myFolder = textfilesave1;
+                filePath = textfile;
             }
 
                 if (device != null)
                 {
                     StorageContainer myContainer = device.OpenContainer("ZuneTools");
-                    if (containerfoldersave1 != null)
+                    if (containerfolder != null)
                     {
-                        if (!Directory.Exists(Path.Combine(myContainer.Path, containerfoldersave1)))
+                        if (!Directory.Exists(Path.Combine(myContainer.Path, containerfolder)))
                         {
-                            Directory.CreateDirectory(Path.Combine(myContainer.Path, containerfoldersave1));
+                            Directory.CreateDirectory(Path.Combine(myContainer.Path, containerfolder));
                         }
                     }
 
-                    if (overwritesave1)
-                        File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfilesave1 + ".txt", Path.Combine(myContainer.Path, myFolder + ".txt"), true);
+                    if (overwrite)
+                        File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfile + ".txt", Path.Combine(myContainer.Path, filePath + ".txt"), true);
                     else
                     {
-                        if (!File.Exists(Path.Combine(myContainer.Path, myFolder + ".txt")))
+                        if (!File.Exists(Path.Combine(myContainer.Path, filePath + ".txt")))
                         {
-                            File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfilesave1 + ".txt", Path.Combine(myContainer.Path, myFolder + ".txt"), true);
+                            File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfile + ".txt", Path.Combine(myContainer.Path, filePath + ".txt"), true);
                         }
                     }
 
-                    StreamWriter sr = new StreamWriter(Path.Combine(myContainer.Path, myFolder + ".txt"));
+                    StreamWriter writer = new StreamWriter(Path.Combine(myContainer.Path, filePath + ".txt"));
 
-                    for (int j = 0; j < textstringsave1.Count; j++)
+                    for (int j = 0; j < lines.Count; j++)
                     {
-                        sr.WriteLine(textstringsave1[j]);
+                        writer.WriteLine(lines[j]);
                     }
-                    sr.WriteLine(savestringsave1);
-                    sr.WriteLine("--------------------");
-                    sr.Flush();
-                    sr.Close();
+                    writer.WriteLine(savestring);
+                    writer.WriteLine("--------------------");
+                    writer.Flush();
+                    writer.Close();
                     myContainer.Dispose();
                 }
 
@@ -1493,7 +1489,7 @@ namespace ZuneTools {
         /// This is the same as the other overload, but it writes two extra lines before the
         /// separator.
         /// </summary>
-        public void SaveTextFile(string textfilesave2, string containerfoldersave2, List<string> textstringsave2, bool overwritesave2, string savestringsave2, string savestring2save2)
+        public void SaveTextFile(string textfile, string containerfolder, List<string> lines, bool overwrite, string savestring, string savestring2)
         {
 
             IAsyncResult x = Guide.BeginShowStorageDeviceSelector(null, null);
@@ -1501,74 +1497,74 @@ namespace ZuneTools {
             StorageDevice device = Guide.EndShowStorageDeviceSelector(x);
 
 
-            string myFolder = "";
-            if (containerfoldersave2 != null)
+            string filePath = "";
+            if (containerfolder != null)
             {
-                myFolder = containerfoldersave2 + "/" + textfilesave2;
+                filePath = containerfolder + "/" + textfile;
             }
             else
             {
-                myFolder = textfilesave2;
+                filePath = textfile;
             }
 
                 if (device != null)
                 {
                     StorageContainer myContainer = device.OpenContainer("ZuneTools");
-                    if (containerfoldersave2 != null)
+                    if (containerfolder != null)
                     {
-                        if (!Directory.Exists(Path.Combine(myContainer.Path, containerfoldersave2)))
+                        if (!Directory.Exists(Path.Combine(myContainer.Path, containerfolder)))
                         {
-                            Directory.CreateDirectory(Path.Combine(myContainer.Path, containerfoldersave2));
+                            Directory.CreateDirectory(Path.Combine(myContainer.Path, containerfolder));
                         }
                     }
 
-                    if (overwritesave2)
-                        File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfilesave2 + ".txt", Path.Combine(myContainer.Path, myFolder + ".txt"), true);
+                    if (overwrite)
+                        File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfile + ".txt", Path.Combine(myContainer.Path, filePath + ".txt"), true);
                     else
                     {
-                        if (!File.Exists(Path.Combine(myContainer.Path, myFolder + ".txt")))
+                        if (!File.Exists(Path.Combine(myContainer.Path, filePath + ".txt")))
                         {
-                            File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfilesave2 + ".txt", Path.Combine(myContainer.Path, myFolder + ".txt"), true);
+                            File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfile + ".txt", Path.Combine(myContainer.Path, filePath + ".txt"), true);
                         }
                     }
 
-                    StreamWriter sr = new StreamWriter(Path.Combine(myContainer.Path, myFolder + ".txt"));
+                    StreamWriter writer = new StreamWriter(Path.Combine(myContainer.Path, filePath + ".txt"));
 
-                    for (int j = 0; j < textstringsave2.Count; j++)
+                    for (int j = 0; j < lines.Count; j++)
                     {
-                        sr.WriteLine(textstringsave2[j]);
+                        writer.WriteLine(lines[j]);
                     }
-                    sr.WriteLine(savestringsave2);
-                    sr.WriteLine(savestring2save2);
-                    sr.WriteLine("--------------------");
+                    writer.WriteLine(savestring);
+                    writer.WriteLine(savestring2);
+                    writer.WriteLine("--------------------");
 
-                    sr.Flush();
-                    sr.Close();
+                    writer.Flush();
+                    writer.Close();
                     myContainer.Dispose();
                 }
 
         }
 
         /// <summary>
-        /// Rewrites the file from the given lines, leaving out every index j with number1 &lt;= j
-        /// &lt;= number2, inclusive. For example, with 5 lines and a range of 1..2, lines 0, 3 and
-        /// 4 are kept. An empty range, where number1 &gt; number2, keeps all the lines.
+        /// Rewrites the file from the given lines, leaving out every index j with firstLine &lt;= j
+        /// &lt;= lastLine, inclusive. For example, with 5 lines and a range of 1..2, lines 0, 3 and
+        /// 4 are kept. An empty range, where firstLine &gt; lastLine, keeps all the lines.
         /// </summary>
-        public void removeLineFromTextFile(string textfileremove, string containerfolderremove, List<string> textstringremove, bool overwriteremove,int number1, int number2)
+        public void removeLineFromTextFile(string textfile, string containerfolder, List<string> lines, bool overwrite,int firstLine, int lastLine)
         {
 
             IAsyncResult x = Guide.BeginShowStorageDeviceSelector(null, null);
             while (!x.IsCompleted) { }
             StorageDevice device = Guide.EndShowStorageDeviceSelector(x);
 
-            string myFolder = "";
-            if (containerfolderremove != null)
+            string filePath = "";
+            if (containerfolder != null)
             {
-                myFolder = containerfolderremove + "/" + textfileremove;
+                filePath = containerfolder + "/" + textfile;
             }
             else
             {
-                myFolder = textfileremove;
+                filePath = textfile;
             }
 
 
@@ -1576,39 +1572,39 @@ namespace ZuneTools {
             if (device != null)
             {
                 StorageContainer myContainer = device.OpenContainer("ZuneTools");
-                if (containerfolderremove != null)
+                if (containerfolder != null)
                 {
-                    if (!Directory.Exists(Path.Combine(myContainer.Path, containerfolderremove)))
+                    if (!Directory.Exists(Path.Combine(myContainer.Path, containerfolder)))
                     {
-                        Directory.CreateDirectory(Path.Combine(myContainer.Path, containerfolderremove));
+                        Directory.CreateDirectory(Path.Combine(myContainer.Path, containerfolder));
                     }
                 }
 
-                if (overwriteremove)
-                    File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfileremove + ".txt", Path.Combine(myContainer.Path, myFolder + ".txt"), true);
+                if (overwrite)
+                    File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfile + ".txt", Path.Combine(myContainer.Path, filePath + ".txt"), true);
                 else
                 {
-                    if (!File.Exists(Path.Combine(myContainer.Path, myFolder + ".txt")))
+                    if (!File.Exists(Path.Combine(myContainer.Path, filePath + ".txt")))
                     {
-                        File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfileremove + ".txt", Path.Combine(myContainer.Path, myFolder + ".txt"), true);
+                        File.Copy(StorageContainer.TitleLocation + "/Content/Textfiles/" + textfile + ".txt", Path.Combine(myContainer.Path, filePath + ".txt"), true);
                     }
                 }
 
-                StreamWriter sr = new StreamWriter(Path.Combine(myContainer.Path, myFolder + ".txt"));
+                StreamWriter writer = new StreamWriter(Path.Combine(myContainer.Path, filePath + ".txt"));
 
-                for (int j = 0; j < textstringremove.Count; j++)
+                for (int j = 0; j < lines.Count; j++)
                 {
-                    if ((number1 <= j) && (number2 >= j))
+                    if ((firstLine <= j) && (lastLine >= j))
                     { }
                     else
                     {
-                        sr.WriteLine(textstringremove[j]);
+                        writer.WriteLine(lines[j]);
                     }
 
                 }
 
-                sr.Flush();
-                sr.Close();
+                writer.Flush();
+                writer.Close();
                 myContainer.Dispose();
             }
 

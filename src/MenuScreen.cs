@@ -9,7 +9,7 @@ namespace ZuneTools
     using Microsoft.Xna.Framework.Input;
 
     /// <summary>
-    /// Menu list that scrolls by shifting the starting Y (varY2). Only entries strictly between
+    /// Menu list that scrolls by shifting the starting Y (listTop). Only entries strictly between
     /// topnumber and bottomnumber are drawn, and the layout constants depend on screen rotation.
     /// </summary>
     abstract class MenuScreen : GameScreen
@@ -22,8 +22,8 @@ namespace ZuneTools
         int menubottomnumber;
         int mainmenubottomnumber;
 
-        int menuvar1;
-        int mainmenuvar1;
+        int menuListTop;
+        int mainMenuListTop;
 
         int menutopvisible;
         int mainmenutopvisible;
@@ -31,7 +31,7 @@ namespace ZuneTools
         bool wasrotated = false;
 
         int varY = 0;
-        int varY2 = 40;
+        int listTop = 40;
 
         int lineheight = 0;
 
@@ -144,8 +144,8 @@ namespace ZuneTools
                 {
                     this.mainmenubottomnumber = 3;
                     this.menubottomnumber = 7;
-                    this.mainmenuvar1 = 20;
-                    this.menuvar1 = 30;
+                    this.mainMenuListTop = 20;
+                    this.menuListTop = 30;
                     this.mainmenutopvisible = 5;
                     this.menutopvisible = 8;
                 }
@@ -153,8 +153,8 @@ namespace ZuneTools
                 {
                     this.mainmenubottomnumber = 4;
                     this.menubottomnumber = 8;
-                    this.mainmenuvar1 = 30;
-                    this.menuvar1 = 40;
+                    this.mainMenuListTop = 30;
+                    this.menuListTop = 40;
                     this.mainmenutopvisible = 6;
                     this.menutopvisible = 10;
                 }
@@ -164,7 +164,7 @@ namespace ZuneTools
             // Scrolls as far as stepping down to the preset entry would have.
             if (this.scrollToSelection)
             {
-                this.varY2 = this.menuvar1 - 20 * Math.Max(0, this.selectedEntry - this.menubottomnumber);
+                this.listTop = this.menuListTop - 20 * Math.Max(0, this.selectedEntry - this.menubottomnumber);
                 this.scrollToSelection = false;
             }
 
@@ -225,10 +225,10 @@ namespace ZuneTools
                             this.selectedEntry = this.menuEntries.Count - 1;
                             // Example: a main menu with 10 entries, not rotated, wraps to entry 9
                             // and raises the list by lineheight * (9 - 4), which is five rows.
-                            this.varY2 -= this.lineheight * (this.selectedEntry - this.mainmenubottomnumber);
+                            this.listTop -= this.lineheight * (this.selectedEntry - this.mainmenubottomnumber);
                         }
                         if (this.selectedEntry > this.mainmenubottomnumber)
-                            this.varY2 += this.lineheight;
+                            this.listTop += this.lineheight;
                     }
                     else
                     {
@@ -237,27 +237,27 @@ namespace ZuneTools
                             this.selectedEntry = this.menuEntries.Count - 1;
                             // Submenus use 20-pixel rows, and long lists shift by an amount based
                             // on a fraction of the count. With 25 entries, the wrap selects 24, 25
-                            // / 4 is 6 in integer division, and varY2 drops by 20 * (24 - 6) =
+                            // / 4 is 6 in integer division, and listTop drops by 20 * (24 - 6) =
                             // 360.
                             if (this.menuEntries.Count > 20 && this.menuEntries.Count < 30)
                             {
-                                this.varY2 -= (int)(20 * (this.selectedEntry - this.menuEntries.Count / 4));
+                                this.listTop -= 20 * (this.selectedEntry - this.menuEntries.Count / 4);
                             }
                             else if (this.menuEntries.Count > 30 && this.menuEntries.Count < 40)
                             {
-                                this.varY2 -= (int)(20 * (this.selectedEntry - this.menuEntries.Count / 5));
+                                this.listTop -= 20 * (this.selectedEntry - this.menuEntries.Count / 5);
                             }
                             else if (this.menuEntries.Count > 40)
                             {
-                                this.varY2 -= (int)(20 * (this.selectedEntry - this.menuEntries.Count / 6) - 10);
+                                this.listTop -= 20 * (this.selectedEntry - this.menuEntries.Count / 6) - 10;
                             }
                             else
                             {
-                                this.varY2 -= (20 * (this.selectedEntry - this.menubottomnumber));
+                                this.listTop -= (20 * (this.selectedEntry - this.menubottomnumber));
                             }
                         }
                         if (this.selectedEntry > this.menubottomnumber)
-                            this.varY2 += 20;
+                            this.listTop += 20;
                     }
                 }
 
@@ -271,14 +271,14 @@ namespace ZuneTools
                         if (this.selectedEntry >= this.menuEntries.Count)
                             this.selectedEntry = 0;
                         if (this.selectedEntry > this.mainmenubottomnumber)
-                            this.varY2 -= this.lineheight;
+                            this.listTop -= this.lineheight;
                     }
                     else
                     {
                         if (this.selectedEntry >= this.menuEntries.Count)
                             this.selectedEntry = 0;
                         if (this.selectedEntry > this.menubottomnumber)
-                            this.varY2 -= 20;
+                            this.listTop -= 20;
                     }
                 }
 
@@ -289,7 +289,7 @@ namespace ZuneTools
                 {
                     if (this.selectedEntry < this.mainmenutopvisible)
                     {
-                        this.varY2 = this.mainmenuvar1;
+                        this.listTop = this.mainMenuListTop;
                         this.bottomnumber = 13;
                     }
                     this.topnumber = this.selectedEntry - this.mainmenutopvisible;
@@ -300,7 +300,7 @@ namespace ZuneTools
                 {
                     if (this.selectedEntry < this.menutopvisible)
                     {
-                        this.varY2 = this.menuvar1;
+                        this.listTop = this.menuListTop;
                         this.bottomnumber = 13;
                     }
                     this.topnumber = this.selectedEntry - this.menutopvisible;
@@ -432,8 +432,7 @@ namespace ZuneTools
             SpriteBatch spriteBatch = this.ScreenManager.SpriteBatch;
             SpriteFont font = this.ScreenManager.Font;
             SpriteFont font14 = this.ScreenManager.Segoe14;
-            Vector2 position = new Vector2(10f, varY2);
-            Rectangle position2 = new Rectangle(1, varY2, 200, 20);
+            Vector2 position = new Vector2(10f, listTop);
             // Squaring eases the slide. At position 0.5 the offset is 0.25, which is 64 pixels
             // left while fading in or 128 pixels right while fading off.
             float transitionOffset = (float)Math.Pow(TransitionPosition, 2);

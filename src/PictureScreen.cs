@@ -1398,7 +1398,7 @@ namespace ZuneTools
                     spriteBatch.Draw(picture11, new Rectangle(0, 0, ScreenManager.ScreenWidth, ScreenManager.ScreenHeight), Color.White);
                
                 else
-                    spriteBatch.Draw(picture11, new Rectangle(ScreenManager.ScreenWidth, 0, ScreenManager.ScreenHeight, ScreenManager.ScreenWidth), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(picture11, new Rectangle(ScreenManager.ScreenWidth, 0, ScreenManager.ScreenHeight, ScreenManager.ScreenWidth), null, Color.White, MathHelper.PiOver2, new Vector2(0, 0), SpriteEffects.None, 0f);
                 #endregion
             }
             else if (page == 3)
@@ -1410,7 +1410,7 @@ namespace ZuneTools
                     spriteBatch.Draw(picture11, new Vector2(picx, picy), Color.White);
 
                 else
-                    spriteBatch.Draw(picture11, new Vector2(picx, picy), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(picture11, new Vector2(picx, picy), null, Color.White, MathHelper.PiOver2, new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
 
                 #endregion
             }

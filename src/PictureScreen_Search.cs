@@ -46,7 +46,7 @@ namespace ZuneTools
 
         // helper stuff for code
         private bool isinitialized = false;
-        private int stringvarx = 10;
+        private int scrollX = 10;
         /// <summary>
         /// Paging is counted from 1, not 0.
         /// </summary>
@@ -68,7 +68,7 @@ namespace ZuneTools
         /// </summary>
         private int totalnumber = 0;
 
-        private int myheight = 5;
+        private int scrollY = 5;
 
         /// <summary>
         /// Fixed set of 250 name slots, so at most 250 names can be held here at once.
@@ -258,11 +258,11 @@ namespace ZuneTools
                     spriteBatch.DrawString(gameFont, "No pictures found", new Vector2(10, 40), Color.White);
                 }
 
-                // Rows sit 20 px apart below the title, scrolled by myheight and, sideways, by
-                // stringvarx.
+                // Rows sit 20 px apart below the title, scrolled by scrollY and, sideways, by
+                // scrollX.
                 for (int slot = 1; slot <= totalnumber; slot++)
                 {
-                    Vector2 position = new Vector2(stringvarx + 10, myheight + 20 + slot * 20);
+                    Vector2 position = new Vector2(scrollX + 10, scrollY + 20 + slot * 20);
                     if (slot == currentlySelectedPictureIndex)
                     {
                         spriteBatch.Draw(box, new Rectangle(0, (int)position.Y, ScreenManager.ScreenWidth, 20), Color.DarkGray);
@@ -278,14 +278,14 @@ namespace ZuneTools
                 if (!rotatepic)
                     spriteBatch.Draw(fullpicture, new Rectangle(0, 0, ScreenManager.ScreenWidth, ScreenManager.ScreenHeight), Color.White);
                 else
-                    spriteBatch.Draw(fullpicture, new Rectangle(ScreenManager.ScreenWidth, 0, ScreenManager.ScreenHeight, ScreenManager.ScreenWidth), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), SpriteEffects.None, 0f);
+                    spriteBatch.Draw(fullpicture, new Rectangle(ScreenManager.ScreenWidth, 0, ScreenManager.ScreenHeight, ScreenManager.ScreenWidth), null, Color.White, MathHelper.PiOver2, new Vector2(0, 0), SpriteEffects.None, 0f);
             }
             else if (page == 3)
             {
                 if (!rotatepic)
                     spriteBatch.Draw(fullpicture, new Vector2(picx, picy), Color.White);
                 else
-                    spriteBatch.Draw(fullpicture, new Vector2(picx, picy), null, Color.White, (float)(90.0 / (180 / Math.PI)), new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
+                    spriteBatch.Draw(fullpicture, new Vector2(picx, picy), null, Color.White, MathHelper.PiOver2, new Vector2(0, 0), 1f, SpriteEffects.None, 0f);
             }
 
             spriteBatch.End();

@@ -31,9 +31,9 @@ namespace ZuneTools
             {
                 if (page == 1)
                 {
-                    // Left on page 1 does not step back by 20; it returns stringvarx straight to
+                    // Left on page 1 does not step back by 20; it returns scrollX straight to
                     // 0. Three Right presses take it to -60, and one Left restores 0.
-                    stringvarx = 0;
+                    scrollX = 0;
                 }
 
                 if (page == 2)
@@ -88,10 +88,10 @@ namespace ZuneTools
             {
                 if (page == 1)
                 {
-                    // stringvarx only decreases here and has no lower bound in this method; only
+                    // scrollX only decreases here and has no lower bound in this method; only
                     // Left returns it to 0. Held counts, so holding Right keeps moving it 20 per
                     // call.
-                    stringvarx = stringvarx - 20;
+                    scrollX = scrollX - 20;
                 }
 
                 if (page == 2)
@@ -144,11 +144,11 @@ namespace ZuneTools
                 if (page == 1)
                 {
                     // The scroll offset is adjusted from the index before it changes. Above index
-                    // 5, each Up adds 20 to myheight, one list step. At index 5 or below, myheight
+                    // 5, each Up adds 20 to scrollY, one list step. At index 5 or below, scrollY
                     // is held at 5, so the first rows never scroll. Up and Down at the same spot
-                    // undo each other: Down from 6 takes myheight from 5 to -15, and Up from 7
+                    // undo each other: Down from 6 takes scrollY from 5 to -15, and Up from 7
                     // brings it back to 5.
-                    if (currentlySelectedPictureIndex > 5) myheight = myheight + 20; else myheight = 5;
+                    if (currentlySelectedPictureIndex > 5) scrollY = scrollY + 20; else scrollY = 5;
 
                     if (currentlySelectedPictureIndex > 0)
                     {
@@ -160,12 +160,12 @@ namespace ZuneTools
                         // back to 1.
                         currentlySelectedPictureIndex = totalnumber;
                         // Wraps from the top of the list to its end. Because the index was 0,
-                        // myheight was set to 5 just above, so the result is always 105 - 20 *
+                        // scrollY was set to 5 just above, so the result is always 105 - 20 *
                         // totalnumber. With 12 entries, 5 - (240 - 100) gives -135. The 100 is
                         // five 20-unit steps, matching the index-5 threshold that keeps the first
                         // rows pinned. With fewer than six entries the result is positive; 3
                         // entries give 45.
-                        myheight = myheight - ((totalnumber * 20) - 100);
+                        scrollY = scrollY - ((totalnumber * 20) - 100);
                     }
                 }
                 else if (page == 3)
@@ -212,11 +212,11 @@ namespace ZuneTools
             {
                 if (page == 1)
                 {
-                    // Mirror of Up. Above index 5, each Down takes 20 from myheight, and at 5 or
+                    // Mirror of Up. Above index 5, each Down takes 20 from scrollY, and at 5 or
                     // below it is held at 5. The test uses the index before the increment, so
-                    // going from 5 to 6 leaves myheight at 5, and scrolling starts with the step
+                    // going from 5 to 6 leaves scrollY at 5, and scrolling starts with the step
                     // from 6 to 7.
-                    if (currentlySelectedPictureIndex > 5) myheight = myheight - 20; else myheight = 5;
+                    if (currentlySelectedPictureIndex > 5) scrollY = scrollY - 20; else scrollY = 5;
 
                     if (currentlySelectedPictureIndex < totalnumber)
                     {
@@ -228,7 +228,7 @@ namespace ZuneTools
                         // scrolled back to its top. With no results it stays at 0. In this method,
                         // 0 is otherwise reached only by Up from 1.
                         currentlySelectedPictureIndex = Math.Min(1, totalnumber);
-                        myheight = 5;
+                        scrollY = 5;
                     }
                 }
                 else if (page == 2)

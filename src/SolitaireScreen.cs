@@ -53,10 +53,10 @@ namespace ZuneTools
 
         DeckLib.ModifyDeck.card[] draw;
 
-        DeckLib.ModifyDeck.card[] dump1;
-        DeckLib.ModifyDeck.card[] dump2;
-        DeckLib.ModifyDeck.card[] dump3;
-        DeckLib.ModifyDeck.card[] dump4;
+        DeckLib.ModifyDeck.card[] foundation1;
+        DeckLib.ModifyDeck.card[] foundation2;
+        DeckLib.ModifyDeck.card[] foundation3;
+        DeckLib.ModifyDeck.card[] foundation4;
 
         bool win;
 
@@ -148,10 +148,10 @@ namespace ZuneTools
             pile7 = new DeckLib.ModifyDeck.card[20];
 
             // A foundation holds at most Ace to King, 13 cards, plus slot 0.
-            dump1 = new DeckLib.ModifyDeck.card[14];
-            dump2 = new DeckLib.ModifyDeck.card[14];
-            dump3 = new DeckLib.ModifyDeck.card[14];
-            dump4 = new DeckLib.ModifyDeck.card[14];
+            foundation1 = new DeckLib.ModifyDeck.card[14];
+            foundation2 = new DeckLib.ModifyDeck.card[14];
+            foundation3 = new DeckLib.ModifyDeck.card[14];
+            foundation4 = new DeckLib.ModifyDeck.card[14];
 
             deckMod = new DeckLib.ModifyDeck();
 
@@ -1843,10 +1843,10 @@ namespace ZuneTools
             this.updatePosition(pile6, 70);
             this.updatePosition(pile7, 70);
 
-            this.updatePosition(dump1, 10);
-            this.updatePosition(dump2, 10);
-            this.updatePosition(dump3, 10);
-            this.updatePosition(dump4, 10);
+            this.updatePosition(foundation1, 10);
+            this.updatePosition(foundation2, 10);
+            this.updatePosition(foundation3, 10);
+            this.updatePosition(foundation4, 10);
         }
 
         /// <summary>
@@ -2155,10 +2155,10 @@ namespace ZuneTools
             drawAPile(pile6, 230, last);
             drawAPile(pile7, 275, last);
 
-            drawACard(dump1, 140, 10);
-            drawACard(dump2, 185, 10);
-            drawACard(dump3, 230, 10);
-            drawACard(dump4, 275, 10);
+            drawACard(foundation1, 140, 10);
+            drawACard(foundation2, 185, 10);
+            drawACard(foundation3, 230, 10);
+            drawACard(foundation4, 275, 10);
 
             // A single held card is drawn from SelCard; a run is drawn entirely from SelPile,
             // whose slot 0 is the grabbed card.
@@ -2398,13 +2398,13 @@ namespace ZuneTools
                 return 7;
             else if (Deck.Equals(pile7))
                 return 8;
-            else if (Deck.Equals(dump1))
+            else if (Deck.Equals(foundation1))
                 return 9;
-            else if (Deck.Equals(dump2))
+            else if (Deck.Equals(foundation2))
                 return 10;
-            else if (Deck.Equals(dump3))
+            else if (Deck.Equals(foundation3))
                 return 11;
-            else if (Deck.Equals(dump4))
+            else if (Deck.Equals(foundation4))
                 return 12;
             else return -1;
         }
@@ -2427,10 +2427,10 @@ namespace ZuneTools
                 case 6: return pile5;
                 case 7: return pile6;
                 case 8: return pile7;
-                case 9: return dump1;
-                case 10: return dump2;
-                case 11: return dump3;
-                case 12: return dump4;
+                case 9: return foundation1;
+                case 10: return foundation2;
+                case 11: return foundation3;
+                case 12: return foundation4;
                 default: return null;
             }
         }

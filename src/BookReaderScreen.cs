@@ -260,8 +260,8 @@ namespace ZuneTools
             }
             Loading.reading = false;
 
-            double storedper = Loading.percent;
-            Vector2 tmpVector2 = new Vector2();
+            double storedPercent = Loading.percent;
+            Vector2 wordSize = new Vector2();
             float wordWidth = 0;
             bool singleBook = false;
             if (!ready)
@@ -278,7 +278,7 @@ namespace ZuneTools
                 for (int i = 0; i < words.Length; i++)
                 {
                     if (Loading.book != book) { trdr.Close(); return; }
-                    Loading.percent = storedper + ((1.0 - storedper) * ((float)i / (float)words.Length));
+                    Loading.percent = storedPercent + ((1.0 - storedPercent) * ((float)i / (float)words.Length));
                     Loading.remaining = ((float)words.Length - (float)i) * ((float)Environment.TickCount - (float)startTimer) / (float)i / 1000;
                     if (words[i] == null)
                     {
@@ -326,10 +326,10 @@ namespace ZuneTools
                             }
                     }
                     if (words[i] == "\r") continue;
-                    tmpVector2 = current.MeasureString(words[i]);
-                    if (wordWidth + tmpVector2.X < length)
+                    wordSize = current.MeasureString(words[i]);
+                    if (wordWidth + wordSize.X < length)
                     {
-                        wordWidth += tmpVector2.X;
+                        wordWidth += wordSize.X;
                         if (i == 0) finalText += words[i];
                         else
                         {
@@ -523,8 +523,7 @@ namespace ZuneTools
                     {
                         while (settingsFile.PeekChar() != '$')
                         {
-                            string temp = settingsFile.ReadString();
-                            switch (temp)
+                            switch (settingsFile.ReadString())
                             {
                                 case "Font Size": Options.FontSize = settingsFile.ReadInt32(); break;
                                 case "Autoscroll": Options.Scroll = settingsFile.ReadSingle(); break;

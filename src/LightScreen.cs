@@ -11,14 +11,14 @@ namespace ZuneTools
     /// </summary>
     internal class LightScreen : GameScreen
     {
-        private int varwidth = 10;
-        private int varheight = 20;
-        private int varx = 125;
-        private int vary = 150;
+        private int lightWidth = 10;
+        private int lightHeight = 20;
+        private int lightX = 125;
+        private int lightY = 150;
         /// <summary>
         /// Used as the alpha byte when drawing, so it must stay within 0 to 255.
         /// </summary>
-        private double varbright = 50d;
+        private double brightness = 50d;
 
         public LightScreen()
         {
@@ -51,77 +51,77 @@ namespace ZuneTools
             }
             // Each guard leaves room for its step, so a press or hold adds at most to 255 and
             // subtracts at least to 1; e.g. 253 plus 2 gives 255, 248 plus 6 gives 254.
-            if (input.Up_Pressed && (varbright <= 253.0))
+            if (input.Up_Pressed && (brightness <= 253.0))
             {
-                varbright += 2.0;
+                brightness += 2.0;
             }
-            if (input.Up_Held && (varbright <= 248.0))
+            if (input.Up_Held && (brightness <= 248.0))
             {
-                varbright += 6.0;
+                brightness += 6.0;
             }
-            if (input.Down_Pressed && (varbright >= 3.0))
+            if (input.Down_Pressed && (brightness >= 3.0))
             {
-                varbright -= 2.0;
+                brightness -= 2.0;
             }
-            if (input.Down_Held && (varbright >= 7.0))
+            if (input.Down_Held && (brightness >= 7.0))
             {
-                varbright -= 6.0;
+                brightness -= 6.0;
             }
             // Shrinking stops once width drops below 6 or height below 8, so a press never takes
             // either below 2.
             if (input.Left_Pressed)
             {
-                if (varwidth >= 6)
+                if (lightWidth >= 6)
                 {
-                    varwidth -= 4;
+                    lightWidth -= 4;
                 }
-                if (varheight >= 8)
+                if (lightHeight >= 8)
                 {
-                    varheight -= 6;
+                    lightHeight -= 6;
                 }
             }
             // Holding shrinks faster; width stops below 16 and height below 24, each then staying
             // at 8 or more and 12 or more.
             if (input.Left_Held)
             {
-                if (varwidth >= 0x10)
+                if (lightWidth >= 0x10)
                 {
-                    varwidth -= 8;
+                    lightWidth -= 8;
                 }
-                if (varheight >= 0x18)
+                if (lightHeight >= 0x18)
                 {
-                    varheight -= 12;
+                    lightHeight -= 12;
                 }
             }
             // Growth is checked before adding, so the size can exceed the screen by one step
             // before it stops.
             if (input.Right_Pressed)
             {
-                if (varwidth <= ScreenManager.ScreenWidth)
+                if (lightWidth <= ScreenManager.ScreenWidth)
                 {
-                    varwidth += 4;
+                    lightWidth += 4;
                 }
-                if (varheight <= ScreenManager.ScreenHeight)
+                if (lightHeight <= ScreenManager.ScreenHeight)
                 {
-                    varheight += 6;
+                    lightHeight += 6;
                 }
             }
             if (input.Right_Held)
             {
-                if (varwidth <= ScreenManager.ScreenWidth)
+                if (lightWidth <= ScreenManager.ScreenWidth)
                 {
-                    varwidth += 8;
+                    lightWidth += 8;
                 }
-                if (varheight <= ScreenManager.ScreenHeight)
+                if (lightHeight <= ScreenManager.ScreenHeight)
                 {
-                    varheight += 12;
+                    lightHeight += 12;
                 }
             }
             // Holding B sizes the light to the screen, which covers it in either orientation.
             if (input.B_Held)
             {
-                varwidth = ScreenManager.ScreenWidth;
-                varheight = ScreenManager.ScreenHeight;
+                lightWidth = ScreenManager.ScreenWidth;
+                lightHeight = ScreenManager.ScreenHeight;
             }
             if (input.Back_Pressed)
             {
@@ -135,10 +135,10 @@ namespace ZuneTools
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
             // Half sizes centre the rectangle on the point 120,160; e.g. width 10 places its left
             // edge at 115.
-            vary = varheight / 2;
-            varx = varwidth / 2;
+            lightY = lightHeight / 2;
+            lightX = lightWidth / 2;
             spriteBatch.Begin();
-            spriteBatch.Draw(ScreenManager.WhiteBG, new Rectangle(120 - varx, 160 - vary, varwidth, varheight), new Color((byte)0xff, (byte)0xff, (byte)0xff, (byte)varbright));
+            spriteBatch.Draw(ScreenManager.WhiteBG, new Rectangle(120 - lightX, 160 - lightY, lightWidth, lightHeight), new Color((byte)0xff, (byte)0xff, (byte)0xff, (byte)brightness));
             spriteBatch.End();
             // During a transition the frame is faded by the inverse of the transition alpha.
             if (base.TransitionPosition > 0f)

@@ -24,11 +24,11 @@ namespace ZuneTools
 
         MediaLibrary mediaLibrary;
 
-        MenuEntry extra1MenuEntry;
-        MenuEntry extra2MenuEntry;
+        MenuEntry totalSpaceMenuEntry;
+        MenuEntry freeSpaceMenuEntry;
 
-        MenuEntry extra3MenuEntry;
-        MenuEntry extra4MenuEntry;
+        MenuEntry batteryStatusMenuEntry;
+        MenuEntry batteryPercentMenuEntry;
 
         public MDCollectionScreen()
             : base("Collection Data")
@@ -52,12 +52,12 @@ namespace ZuneTools
             this.mediaLibrary.Dispose();
 
             // Without a chosen device the space rows stay empty.
-            extra1MenuEntry = new MenuEntry("Total Space: " + (device == null ? "" : device.TotalSpace.ToString()));
-            extra2MenuEntry = new MenuEntry("Free Space: " + (device == null ? "" : device.FreeSpace.ToString()));
+            totalSpaceMenuEntry = new MenuEntry("Total Space: " + (device == null ? "" : device.TotalSpace.ToString()));
+            freeSpaceMenuEntry = new MenuEntry("Free Space: " + (device == null ? "" : device.FreeSpace.ToString()));
 
             // Battery values are likewise a snapshot taken when the screen is constructed.
-            extra3MenuEntry = new MenuEntry("BatChargeStatus: " + PowerStatus.BatteryChargeStatus.ToString());
-            extra4MenuEntry = new MenuEntry("BatLifePercent: " + PowerStatus.BatteryLifePercent.ToString());
+            batteryStatusMenuEntry = new MenuEntry("BatChargeStatus: " + PowerStatus.BatteryChargeStatus.ToString());
+            batteryPercentMenuEntry = new MenuEntry("BatLifePercent: " + PowerStatus.BatteryLifePercent.ToString());
 
             MenuEntry backMenuEntry = new MenuEntry("Back");
 
@@ -69,11 +69,11 @@ namespace ZuneTools
             playlistsMenuEntry.Selected += myMenuEntrySelected;
             picturesMenuEntry.Selected += myMenuEntrySelected;
 
-            extra1MenuEntry.Selected += myMenuEntrySelected;
-            extra2MenuEntry.Selected += myMenuEntrySelected;
+            totalSpaceMenuEntry.Selected += myMenuEntrySelected;
+            freeSpaceMenuEntry.Selected += myMenuEntrySelected;
 
-            extra3MenuEntry.Selected += myMenuEntrySelected;
-            extra4MenuEntry.Selected += myMenuEntrySelected;
+            batteryStatusMenuEntry.Selected += myMenuEntrySelected;
+            batteryPercentMenuEntry.Selected += myMenuEntrySelected;
 
             backMenuEntry.Selected += backMenuEntry_Selected;
 
@@ -83,10 +83,10 @@ namespace ZuneTools
             this.MenuEntries.Add(this.genresMenuEntry);
             this.MenuEntries.Add(this.playlistsMenuEntry);
             this.MenuEntries.Add(this.picturesMenuEntry);
-            this.MenuEntries.Add(this.extra1MenuEntry);
-            this.MenuEntries.Add(this.extra2MenuEntry);
-            this.MenuEntries.Add(this.extra3MenuEntry);
-            this.MenuEntries.Add(this.extra4MenuEntry);
+            this.MenuEntries.Add(this.totalSpaceMenuEntry);
+            this.MenuEntries.Add(this.freeSpaceMenuEntry);
+            this.MenuEntries.Add(this.batteryStatusMenuEntry);
+            this.MenuEntries.Add(this.batteryPercentMenuEntry);
             this.MenuEntries.Add(backMenuEntry);
         }
 

@@ -37,16 +37,16 @@ namespace ZuneTools
             MenuEntry musicMenuEntry = new MenuEntry("Music Menu");
             MenuEntry backMenuEntry = new MenuEntry("Back");
 
-            songNameMenuEntry.Selected += MenuEntry1Selected;
-            albumNameMenuEntry.Selected += MenuEntry2Selected;
-            artistNameMenuEntry.Selected += MenuEntry3Selected;
-            durationMenuEntry.Selected += MenuEntry4Selected;
-            genreMenuEntry.Selected += MenuEntry5Selected;
-            isProtectedMenuEntry.Selected += MenuEntry6Selected;
-            isRatedMenuEntry.Selected += MenuEntry7Selected;
-            playCountMenuEntry.Selected += MenuEntry8Selected;
-            ratingMenuEntry.Selected += MenuEntry9Selected;
-            trackNumberMenuEntry.Selected += MenuEntry10Selected;
+            songNameMenuEntry.Selected += songNameMenuEntrySelected;
+            albumNameMenuEntry.Selected += albumNameMenuEntrySelected;
+            artistNameMenuEntry.Selected += artistNameMenuEntrySelected;
+            durationMenuEntry.Selected += durationMenuEntrySelected;
+            genreMenuEntry.Selected += genreMenuEntrySelected;
+            isProtectedMenuEntry.Selected += isProtectedMenuEntrySelected;
+            isRatedMenuEntry.Selected += isRatedMenuEntrySelected;
+            playCountMenuEntry.Selected += playCountMenuEntrySelected;
+            ratingMenuEntry.Selected += ratingMenuEntrySelected;
+            trackNumberMenuEntry.Selected += trackNumberMenuEntrySelected;
             musicMenuEntry.Selected += musicMenuEntrySelected;
             backMenuEntry.Selected += backMenuEntry_selected;
 
@@ -66,52 +66,52 @@ namespace ZuneTools
             MenuEntries.Add(backMenuEntry);
         }
 
-        private void MenuEntry1Selected(object sender, EventArgs e)
+        private void songNameMenuEntrySelected(object sender, EventArgs e)
         {
             
         }
 
-        private void MenuEntry2Selected(object sender, EventArgs e)
+        private void albumNameMenuEntrySelected(object sender, EventArgs e)
         {
            
         }
 
-        private void MenuEntry3Selected(object sender, EventArgs e)
+        private void artistNameMenuEntrySelected(object sender, EventArgs e)
         {
          
         }
 
-        private void MenuEntry4Selected(object sender, EventArgs e)
+        private void durationMenuEntrySelected(object sender, EventArgs e)
         {
          
         }
 
-        private void MenuEntry5Selected(object sender, EventArgs e)
+        private void genreMenuEntrySelected(object sender, EventArgs e)
         {
            
         }
 
-        private void MenuEntry6Selected(object sender, EventArgs e)
+        private void isProtectedMenuEntrySelected(object sender, EventArgs e)
         {
            
         }
 
-        private void MenuEntry7Selected(object sender, EventArgs e)
+        private void isRatedMenuEntrySelected(object sender, EventArgs e)
         {
          
         }
 
-        private void MenuEntry8Selected(object sender, EventArgs e)
+        private void playCountMenuEntrySelected(object sender, EventArgs e)
         {
     
         }
 
-        private void MenuEntry9Selected(object sender, EventArgs e)
+        private void ratingMenuEntrySelected(object sender, EventArgs e)
         {
            
         }
 
-        private void MenuEntry10Selected(object sender, EventArgs e)
+        private void trackNumberMenuEntrySelected(object sender, EventArgs e)
         {
           
         }

@@ -65,20 +65,17 @@ namespace ZuneTools
         string pluggedplus;
         string currentVolume;
         string currentElapsedTime;
-        string currentRemianingTime;
+        string currentRemainingTime;
         string currentState;
         string currentTrack;
         #endregion
 
         #region Initialization
-        /// <summary>
-        /// The local variables named g in Update and Draw shadow this field.
-        /// </summary>
-        TimeSpan g;
+        TimeSpan targetElapsedTime;
         public TimeSpan TargetElapsedTime
         {
-            get { return g; }
-            set { g = value; }
+            get { return targetElapsedTime; }
+            set { targetElapsedTime = value; }
         }
 
         /// <summary>
@@ -115,7 +112,7 @@ namespace ZuneTools
                 currentSong = "No Music Playing";
                 currentVolume = "";
                 currentElapsedTime = "00:00";
-                currentRemianingTime = "-00:00";
+                currentRemainingTime = "-00:00";
                 currentTrack = "";
                 currentState = "";
                 pluggedplus = "";
@@ -160,8 +157,8 @@ namespace ZuneTools
                     // Only the Minutes and Seconds components are shown, each padded to two
                     // digits. At 3:07 into a 4:30 song the lines read "03:07" and "-01:23".
                     currentElapsedTime = String.Format("{0,2:00}:{1,2:00}", MediaPlayer.PlayPosition.Minutes, MediaPlayer.PlayPosition.Seconds);
-                    TimeSpan g = MediaPlayer.Queue.ActiveSong.Duration - MediaPlayer.PlayPosition;
-                    currentRemianingTime = String.Format("-{0,2:00}:{1,2:00}", g.Minutes, g.Seconds);
+                    TimeSpan remaining = MediaPlayer.Queue.ActiveSong.Duration - MediaPlayer.PlayPosition;
+                    currentRemainingTime = String.Format("-{0,2:00}:{1,2:00}", remaining.Minutes, remaining.Seconds);
                     currentSong = MediaPlayer.Queue.ActiveSong.Name;
                     currentAlbum = MediaPlayer.Queue.ActiveSong.Album.Name;
                     currentArtist = MediaPlayer.Queue.ActiveSong.Artist.Name;
@@ -186,8 +183,8 @@ namespace ZuneTools
                 case (MediaState.Paused):
                     currentState = "-- paused --";
                     currentElapsedTime = String.Format("{0,2:00}:{1,2:00}", MediaPlayer.PlayPosition.Minutes, MediaPlayer.PlayPosition.Seconds);
-                    TimeSpan kk = MediaPlayer.Queue.ActiveSong.Duration - MediaPlayer.PlayPosition;
-                    currentRemianingTime = String.Format("-{0,2:00}:{1,2:00}", kk.Minutes, kk.Seconds);
+                    TimeSpan remainingPaused = MediaPlayer.Queue.ActiveSong.Duration - MediaPlayer.PlayPosition;
+                    currentRemainingTime = String.Format("-{0,2:00}:{1,2:00}", remainingPaused.Minutes, remainingPaused.Seconds);
                     currentSong = MediaPlayer.Queue.ActiveSong.Name;
                     currentAlbum = MediaPlayer.Queue.ActiveSong.Album.Name;
                     currentArtist = MediaPlayer.Queue.ActiveSong.Artist.Name;
@@ -210,7 +207,7 @@ namespace ZuneTools
 
                     currentState = "-- stopped --";
                     currentElapsedTime = "00:00";
-                    currentRemianingTime = "-00:00";
+                    currentRemainingTime = "-00:00";
 
                     break;
             }
@@ -780,7 +777,7 @@ namespace ZuneTools
 
                     //Drawing Strings to bottom Bar
                     spriteBatch.DrawString(ScreenManager.Segoe12, currentElapsedTime, new Vector2(2, ScreenManager.ScreenHeight - 63), Color.White);
-                    spriteBatch.DrawString(ScreenManager.Segoe12, currentRemianingTime, new Vector2(ScreenManager.ScreenWidth - 63, ScreenManager.ScreenHeight - 63), Color.White);
+                    spriteBatch.DrawString(ScreenManager.Segoe12, currentRemainingTime, new Vector2(ScreenManager.ScreenWidth - 63, ScreenManager.ScreenHeight - 63), Color.White);
                     spriteBatch.DrawString(ScreenManager.Segoe12, currentState, new Vector2(ScreenManager.ScreenWidth / 2 - ScreenManager.Segoe12bold.MeasureString(currentState).X / 2, ScreenManager.ScreenHeight - 65), Color.White);
                     spriteBatch.DrawString(ScreenManager.Segoe12bold, currentSong, new Vector2(2, ScreenManager.ScreenHeight - 50), Color.White);
                     spriteBatch.DrawString(ScreenManager.Segoe12, currentArtist, new Vector2(2, ScreenManager.ScreenHeight - 30), Color.White);
@@ -805,13 +802,13 @@ namespace ZuneTools
 
                     if (MediaPlayer.State == MediaState.Playing)
                     {
-                        int g = 0;
+                        int cursorX = 0;
                         // The percentage is whole-number integer math before it is scaled to
                         // pixels, then the 20-pixel cursor is shifted left so its right edge sits
                         // at that point. For 90 s of a 180 s song on a 240-wide screen: 9000 / 180
                         // = 50, 50 * 240 / 100 = 120, minus 20 gives x = 100.
-                        g = (((int)MediaPlayer.PlayPosition.TotalSeconds * 100) / (int)MediaPlayer.Queue.ActiveSong.Duration.TotalSeconds) * ScreenManager.ScreenWidth / 100 - 20;
-                        spriteBatch.Draw(ScreenManager.CursorTexture, new Rectangle(g, ScreenManager.ScreenHeight - 61, 20, 6), Color.White);
+                        cursorX = (((int)MediaPlayer.PlayPosition.TotalSeconds * 100) / (int)MediaPlayer.Queue.ActiveSong.Duration.TotalSeconds) * ScreenManager.ScreenWidth / 100 - 20;
+                        spriteBatch.Draw(ScreenManager.CursorTexture, new Rectangle(cursorX, ScreenManager.ScreenHeight - 61, 20, 6), Color.White);
                     }
 
                 }
@@ -824,7 +821,7 @@ namespace ZuneTools
 
                     //Drawing Strings to bottom Bar
                     spriteBatch.DrawString(ScreenManager.Segoe12, currentElapsedTime, new Vector2(2, ScreenManager.ScreenHeight - 98), Color.White);
-                    spriteBatch.DrawString(ScreenManager.Segoe12, currentRemianingTime, new Vector2(ScreenManager.ScreenWidth - 60, ScreenManager.ScreenHeight - 98), Color.White);
+                    spriteBatch.DrawString(ScreenManager.Segoe12, currentRemainingTime, new Vector2(ScreenManager.ScreenWidth - 60, ScreenManager.ScreenHeight - 98), Color.White);
                     spriteBatch.DrawString(ScreenManager.Segoe12, currentState, new Vector2(78, ScreenManager.ScreenHeight - 98), Color.White);
                     spriteBatch.DrawString(ScreenManager.Segoe12bold, currentSong, new Vector2(2, ScreenManager.ScreenHeight - 70), Color.White);
                     spriteBatch.DrawString(ScreenManager.Segoe12, currentArtist, new Vector2(2, ScreenManager.ScreenHeight - 50), Color.White);
@@ -849,9 +846,9 @@ namespace ZuneTools
 
                     if (MediaPlayer.State == MediaState.Playing)
                     {
-                        int g = 0;
-                        g = (((int)MediaPlayer.PlayPosition.TotalSeconds * 100) / (int)MediaPlayer.Queue.ActiveSong.Duration.TotalSeconds) * ScreenManager.ScreenWidth / 100 - 20;
-                        spriteBatch.Draw(ScreenManager.CursorTexture, new Rectangle(g, ScreenManager.ScreenHeight - 101, 20, 6), Color.White);
+                        int cursorX = 0;
+                        cursorX = (((int)MediaPlayer.PlayPosition.TotalSeconds * 100) / (int)MediaPlayer.Queue.ActiveSong.Duration.TotalSeconds) * ScreenManager.ScreenWidth / 100 - 20;
+                        spriteBatch.Draw(ScreenManager.CursorTexture, new Rectangle(cursorX, ScreenManager.ScreenHeight - 101, 20, 6), Color.White);
                     }
                 }
 
@@ -865,7 +862,7 @@ namespace ZuneTools
                 // Text is centred on its position by using half its measured size as the origin.
                 spriteBatch.DrawString(ScreenManager.Segoe10, currentAlbum, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 4 - 15), fontcolor, 0f, ScreenManager.Segoe10.MeasureString(currentAlbum) / 2, 1.0f, SpriteEffects.None, .5f);
                 spriteBatch.DrawString(ScreenManager.Segoe10, currentArtist, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 4), fontcolor, 0f, ScreenManager.Segoe10.MeasureString(currentArtist) / 2, 1.0f, SpriteEffects.None, .5f);
-                spriteBatch.DrawString(ScreenManager.Segoe8, currentElapsedTime + " -- " + currentRemianingTime, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 4 + 15), fontcolor, 0f, ScreenManager.Segoe8.MeasureString(currentElapsedTime + " -- " + currentRemianingTime) / 2, 1.0f, SpriteEffects.None, .5f);
+                spriteBatch.DrawString(ScreenManager.Segoe8, currentElapsedTime + " -- " + currentRemainingTime, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 4 + 15), fontcolor, 0f, ScreenManager.Segoe8.MeasureString(currentElapsedTime + " -- " + currentRemainingTime) / 2, 1.0f, SpriteEffects.None, .5f);
 
                 // The choice between art and logo follows ScreenManager.playing, not
                 // MediaPlayer.State. Without art, the logo fills the same box.
@@ -941,7 +938,7 @@ namespace ZuneTools
                         spriteBatch.DrawString(ScreenManager.Segoe10, currentArtist, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 4), new Color(new Vector3(20, 20, 20)), 0f, ScreenManager.Segoe10.MeasureString(MediaPlayer.Queue.ActiveSong.Artist.ToString()) / 2, 1.0f, SpriteEffects.None, .5f);
                 if (ScreenManager.Settings.showSongTimeOnBlackScreen)
                     if (ScreenManager.playing)
-                        spriteBatch.DrawString(ScreenManager.Segoe8, currentElapsedTime + " -- " + currentRemianingTime, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 4 + 15), new Color(new Vector3(20, 20, 20)), 0f, ScreenManager.Segoe8.MeasureString(currentElapsedTime + " -- " + currentRemianingTime) / 2, 1.0f, SpriteEffects.None, .5f);
+                        spriteBatch.DrawString(ScreenManager.Segoe8, currentElapsedTime + " -- " + currentRemainingTime, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 4 + 15), new Color(new Vector3(20, 20, 20)), 0f, ScreenManager.Segoe8.MeasureString(currentElapsedTime + " -- " + currentRemainingTime) / 2, 1.0f, SpriteEffects.None, .5f);
                 if (ScreenManager.Settings.showTimeOnBlackScreen)
                     spriteBatch.DrawString(ScreenManager.Segoe12bold, ScreenManager.Time, new Vector2(ScreenManager.ScreenWidth / 2, ScreenManager.ScreenHeight / 3 * 2), new Color(new Vector3(20, 20, 20)), 0f, ScreenManager.Segoe12bold.MeasureString(ScreenManager.Time) / 2, 1.0f, SpriteEffects.None, .5f);
                 if (ScreenManager.Settings.showDateOnBlackScreen)

@@ -29,8 +29,8 @@ namespace ZuneTools
         GameScreen returnscreen;
         bool fontincrease = false;
 
-        int thaX1 = 0;
-        int thaY1 = 10;
+        int textX = 0;
+        int textY = 10;
 
         bool aisdown = false;
         #endregion
@@ -95,21 +95,21 @@ namespace ZuneTools
             // Holding Up moves the text down 2 pixels per input pass. Down moves it up. Neither
             // direction is clamped.
             if( GamePad.GetState( PlayerIndex.One ).DPad.Up == ButtonState.Pressed ) {
-                thaY1 += 2;
+                textY += 2;
             }
             if( GamePad.GetState( PlayerIndex.One ).DPad.Down == ButtonState.Pressed ) {
-                thaY1 -= 2;
+                textY -= 2;
             }
             if( GamePad.GetState( PlayerIndex.One ).DPad.Left == ButtonState.Pressed ) {
-                thaX1++;
+                textX++;
             }
             if( GamePad.GetState( PlayerIndex.One ).DPad.Right == ButtonState.Pressed ) {
-                thaX1--;
+                textX--;
             }
             // B puts both offsets back near the top-left corner.
             if( GamePad.GetState( PlayerIndex.One ).Buttons.B == ButtonState.Pressed ) {
-                thaX1 = 1;
-                thaY1 = 1;
+                textX = 1;
+                textY = 1;
             }
             // A toggles the font only on the first frame it is seen pressed; aisdown stays set
             // until A is released, so holding A does not flip the font every frame.
@@ -153,16 +153,16 @@ namespace ZuneTools
 
             spriteBatch.Draw(ScreenManager.BacklightShade, ScreenManager.BackgroundRectangle, Color.White);
 
-            // Each line sits 20 pixels below the previous one in either font. With thaY1 at 10,
+            // Each line sits 20 pixels below the previous one in either font. With textY at 10,
             // line 3 is drawn at 10 + 40 + 60 = 110.
             for( int i = 0 ; i < textfilelist.Count ; i++ ) {
                 if( fontincrease ) {
                     spriteBatch.DrawString( ScreenManager.Segoe12, textfilelist[i],
-                                    new Vector2( thaX1, thaY1 + 40 + (i * 20) ), Color.White);
+                                    new Vector2( textX, textY + 40 + (i * 20) ), Color.White);
                 } else {
 
                     spriteBatch.DrawString( ScreenManager.Segoe10, textfilelist[i],
-                                      new Vector2( thaX1, thaY1 + 40 + ( i * 20 ) ), Color.White );
+                                      new Vector2( textX, textY + 40 + ( i * 20 ) ), Color.White );
                 }
             }
 

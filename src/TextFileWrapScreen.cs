@@ -25,8 +25,8 @@ namespace ZuneTools
 
         bool fontincrease = false;
 
-        int thaX1 = 0;
-        int thaY1 = 10;
+        int textX = 0;
+        int textY = 10;
         bool aisdown = false;
 
         string title;
@@ -89,26 +89,26 @@ namespace ZuneTools
             // per input pass. Up moves the text down.
             if (GamePad.GetState(PlayerIndex.One).DPad.Up == ButtonState.Pressed)
             {
-                this.thaY1 += 2;
+                this.textY += 2;
             }
             if (GamePad.GetState(PlayerIndex.One).DPad.Down == ButtonState.Pressed)
             {
-                this.thaY1 -= 2;
+                this.textY -= 2;
             }
             if (GamePad.GetState(PlayerIndex.One).DPad.Left == ButtonState.Pressed)
             {
-                this.thaX1 += 1;
+                this.textX += 1;
             }
             if (GamePad.GetState(PlayerIndex.One).DPad.Right == ButtonState.Pressed)
             {
-                this.thaX1 -= 1;
+                this.textX -= 1;
             }
 
             // B returns the text to near the top-left corner.
             if (GamePad.GetState(PlayerIndex.One).Buttons.B == ButtonState.Pressed)
             {
-                this.thaX1 = 1;
-                this.thaY1 = 1;
+                this.textX = 1;
+                this.textY = 1;
             }
 
             // A toggles the font only on the press edge. aisdown blocks repeats until the button
@@ -153,14 +153,14 @@ namespace ZuneTools
 
             if (this.fontincrease)
             {
-                // The text starts 40 pixels below thaY1. At the initial value of 10 it begins at y
+                // The text starts 40 pixels below textY. At the initial value of 10 it begins at y
                 // = 50, below the 30-pixel title bar drawn afterwards. The wrap is recomputed on
                 // every draw.
-                spriteBatch.DrawString(this.ScreenManager.Segoe12, this.ScreenManager.wordwrap(this.textfilestring, this.ScreenManager.Segoe12, 220), new Vector2((float)this.thaX1, (float)(this.thaY1 + 40)), Color.White);
+                spriteBatch.DrawString(this.ScreenManager.Segoe12, this.ScreenManager.wordwrap(this.textfilestring, this.ScreenManager.Segoe12, 220), new Vector2((float)this.textX, (float)(this.textY + 40)), Color.White);
             }
             else
             {
-                spriteBatch.DrawString(this.ScreenManager.Segoe10, this.ScreenManager.wordwrap(this.textfilestring, this.ScreenManager.Segoe10, 220), new Vector2((float)this.thaX1, (float)(this.thaY1 + 40)), Color.White);
+                spriteBatch.DrawString(this.ScreenManager.Segoe10, this.ScreenManager.wordwrap(this.textfilestring, this.ScreenManager.Segoe10, 220), new Vector2((float)this.textX, (float)(this.textY + 40)), Color.White);
             }
 
             // text fake grand title box

@@ -74,8 +74,8 @@ namespace ZuneTools
 
 
            
-                Vector2 hotscreensize = new Vector2(ScreenManager.ScreenWidth, ScreenManager.ScreenHeight);
-                Vector2 msgpos = hotscreensize / 2.0f - ScreenManager.Segoe12bold.MeasureString(ScreenManager.wordwrap(msg, ScreenManager.Segoe12bold, ScreenManager.ScreenWidth - 20)) / 2.0f;
+                Vector2 screenSize = new Vector2(ScreenManager.ScreenWidth, ScreenManager.ScreenHeight);
+                Vector2 msgpos = screenSize / 2.0f - ScreenManager.Segoe12bold.MeasureString(ScreenManager.wordwrap(msg, ScreenManager.Segoe12bold, ScreenManager.ScreenWidth - 20)) / 2.0f;
 
                 SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
                 spriteBatch.Begin();

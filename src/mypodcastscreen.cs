@@ -30,12 +30,11 @@ namespace ZuneTools
             // don't, mypodcasts[z] could name a different song from the one just tested.
             foreach (Song song in mediaLibrary.Songs)
             {
-                // Name is already a string, so ToString returns the same text.
-                string ttus = song.Name.ToString();
+                string title = song.Name;
                 // string.Contains is ordinal and case-sensitive, so a title that differs from
                 // search only in letter case is not a match. If search is null, Contains throws
                 // ArgumentNullException and the scan stops at the first song.
-                if (ttus.Contains(search))
+                if (title.Contains(search))
                 {
                     // x changes only when a title matches, so its value after this line decides
                     // which slot, if any, receives the current song.
@@ -50,7 +49,7 @@ namespace ZuneTools
                         // the stored numbers are 1 and 4, not 0 and 1.
                         mynumber001 = z;
                         // The name is read back through mypodcasts at the stored index, not taken
-                        // from song. It equals ttus only while the two enumerations agree in
+                        // from song. It equals title only while the two enumerations agree in
                         // order.
                         podcast001 = mypodcasts[mynumber001].Name.ToString();
                     }

@@ -17,11 +17,11 @@ namespace ZuneTools
 	{
 		#region Fields
 
+		ContentManager content;
 		/// <summary>
 		/// Holds the lines read from the text file; it is handed back to SaveTextFile, so a save
 		/// writes into it instead of starting from an empty list.
 		/// </summary>
-		ContentManager content;
         List<string> textfilelist;
        
         string textfile;

@@ -33,7 +33,7 @@ namespace ZuneTools
         string keypadnumberselected;
         int keypadchoicex;
         int keypadchoicey;
-        int keypadnumber2;
+        int keypadindex;
         string keypadnumber = "";
         string Background;
         MediaLibrary mediaLibrary;
@@ -1074,15 +1074,15 @@ namespace ZuneTools
                     else if (keypadnumberselected.Contains("Search"))
                     {
                         // The typed number counts from 1, as the grid's label does. A failed parse
-                        // leaves keypadnumber2 at 0, so an empty entry, like 0, jumps to the first
+                        // leaves keypadindex at 0, so an empty entry, like 0, jumps to the first
                         // picture.
-                        int.TryParse(keypadnumber, out keypadnumber2);
-                        keypadnumber2 = Math.Max(keypadnumber2 - 1, 0);
+                        int.TryParse(keypadnumber, out keypadindex);
+                        keypadindex = Math.Max(keypadindex - 1, 0);
                         // The jump target is capped at Count - 20 so that a full grid of twenty
                         // pictures can follow it. With 50 pictures, typing 45 lands on index 30;
                         // a shorter library caps it at its last picture.
-                        if (keypadnumber2 > pictures.Count - 20) keypadnumber2 = Math.Max(pictures.Count - 20, Math.Min(keypadnumber2, pictures.Count - 1));
-                        currentlySelectedPictureIndex = keypadnumber2;
+                        if (keypadindex > pictures.Count - 20) keypadindex = Math.Max(pictures.Count - 20, Math.Min(keypadindex, pictures.Count - 1));
+                        currentlySelectedPictureIndex = keypadindex;
                         page = 1;
                         UpdateBackgroundPictureResource();
                     }
@@ -1114,10 +1114,10 @@ namespace ZuneTools
                 {
                     // B on the keypad acts the same as the GO key: parse, cap and return to the
                     // grid.
-                    int.TryParse(keypadnumber, out keypadnumber2);
-                    keypadnumber2 = Math.Max(keypadnumber2 - 1, 0);
-                    if (keypadnumber2 > pictures.Count - 20) keypadnumber2 = Math.Max(pictures.Count - 20, Math.Min(keypadnumber2, pictures.Count - 1));
-                    currentlySelectedPictureIndex = keypadnumber2;
+                    int.TryParse(keypadnumber, out keypadindex);
+                    keypadindex = Math.Max(keypadindex - 1, 0);
+                    if (keypadindex > pictures.Count - 20) keypadindex = Math.Max(pictures.Count - 20, Math.Min(keypadindex, pictures.Count - 1));
+                    currentlySelectedPictureIndex = keypadindex;
                     page = 1;
                     UpdateBackgroundPictureResource();
                 }
@@ -1145,7 +1145,7 @@ namespace ZuneTools
                 {
                     page = 1;
                     keypadnumber = "";
-                    keypadnumber2 = 0;
+                    keypadindex = 0;
                 }
                 else page--;
             }

@@ -112,7 +112,7 @@ namespace ZuneTools
         /// </summary>
         protected override void OnCancel()
         {
-            this.ScreenManager.AddScreen(new MDMenuScreen(), this);
+            backMenuEntry_Selected(this, EventArgs.Empty);
         }
     }
 }

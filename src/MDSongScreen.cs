@@ -134,7 +134,7 @@ namespace ZuneTools
         /// </summary>
         protected override void OnCancel()
         {
-            ScreenManager.AddScreen(new MDMenuScreen(), this);
+            backMenuEntry_selected(this, EventArgs.Empty);
         }
     }
 

@@ -47,8 +47,6 @@ namespace ZuneTools
         Color color_menu;
         Color color_hover;
 
-        float selectionFade;
-
         bool isinitialized = false;
         bool initgo = false;
         #endregion
@@ -195,16 +193,6 @@ namespace ZuneTools
         /// </summary>
         public virtual void Update(MenuScreen screen, bool isSelected, GameTime gameTime)
         {
-            // Smoothly animate towards the selected/unselected state.
-            float fadeSpeed = (float)gameTime.ElapsedGameTime.TotalSeconds * 4;
-
-            // selectionFade is kept in the range 0 to 1. At 4 per second a full fade takes 0.25 s,
-            // for example 60 fps gives steps of about 0.067.
-            if (isSelected)
-                selectionFade = Math.Min(selectionFade + fadeSpeed, 1);
-            else
-                selectionFade = Math.Max(selectionFade - fadeSpeed, 0);
-
             #region Randomize Color codes
             // Re-rolls the three random colours when a cycle has ended (isinitialized false).
             // isinitialized starts false, so the first roll comes on the first update.

@@ -11,6 +11,12 @@ namespace ZuneTools
     class MDSongScreen : MenuScreen
     {
         /// <summary>
+        /// Set by the Metadata menu, whose place this screen takes; the blade opens it over
+        /// another screen.
+        /// </summary>
+        public bool ReplacesMetadataMenu;
+
+        /// <summary>
         /// Every value is read once, when the screen is built, so the text stays the same if the
         /// song changes while the screen is open.
         /// </summary>
@@ -130,11 +136,15 @@ namespace ZuneTools
         }
 
         /// <summary>
-        /// The pad's Back does what the Back entry does.
+        /// In the Metadata menu's place, the pad's Back does what the Back entry does; over
+        /// another screen, it leaves this one and the screen under it takes the pad again.
         /// </summary>
         protected override void OnCancel()
         {
-            backMenuEntry_selected(this, EventArgs.Empty);
+            if (ReplacesMetadataMenu)
+                backMenuEntry_selected(this, EventArgs.Empty);
+            else
+                base.OnCancel();
         }
     }
 

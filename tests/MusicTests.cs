@@ -161,8 +161,7 @@ public class MusicTests
     public void ViewSongInfoClosesTheBladeAndShowsTheSong()
     {
         using var device = Library();
-        // The pad's Back does what the song screen's Back entry does: the metadata menu, then Now Playing.
-        var screens = Device.Screens(device.Run(Songs + "a; up; up; a; wait 20; screen; back; wait 20; back; wait 20; right; wait 5; screen"));
+        var screens = Device.Screens(device.Run(Songs + "a; up; up; a; wait 20; screen; back; wait 20; right; wait 5; screen"));
         Assert.Contains("\"Song: Song One\"", screens[0]);
         Assert.Contains("\"Genre: Rock\"", screens[0]);
         Assert.DoesNotContain("Master Volume Screen", screens[0]);
@@ -192,6 +191,9 @@ public class MusicTests
         Assert.Contains("\"Applications\"", screens[1]);
         // The pad's Back on the statistics leads to the metadata menu too.
         Assert.Contains("\"Metadata\" 10,10", screens[2]);
+        // So does the pad's Back on the song data, while a song plays.
+        screens = Device.Screens(device.Run(Songs + "back; wait 30; up; up; up; up; a; wait 20; up; up; a; wait 20; down; a; wait 20; back; wait 20; screen"));
+        Assert.Contains("\"Metadata\" 10,10", screens[0]);
     }
 
     [Fact]

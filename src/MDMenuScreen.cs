@@ -46,16 +46,11 @@ namespace ZuneTools
             // Song data needs a current track, so it opens only when playing or paused. When
             // stopped, the music screen opens instead. Any other state does nothing, because the
             // switch has no default.
-            MDSongScreen songScreen;
             switch (Microsoft.Xna.Framework.Media.MediaPlayer.State)
             {
                 case Microsoft.Xna.Framework.Media.MediaState.Playing:
-                    songScreen = new MDSongScreen();
-                    songScreen.ReplacesMetadataMenu = true;
-                    ScreenManager.AddScreen(songScreen, this);
-                    break;
                 case Microsoft.Xna.Framework.Media.MediaState.Paused:
-                    songScreen = new MDSongScreen();
+                    MDSongScreen songScreen = new MDSongScreen();
                     songScreen.ReplacesMetadataMenu = true;
                     ScreenManager.AddScreen(songScreen, this);
                     break;
